@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// An empty subclass that uses Preload's behaviour unchanged.
+/// </summary>
+public class PreloadAssetManagerExample : Preload
+{
+}

@@ -1,0 +1,21 @@
+using HutongGames.PlayMaker;
+using UnityEngine;
+
+/// <summary>
+/// Action that switch spin button to stop
+/// </summary>
+[ActionCategory("SlotGame")]
+public class SwitchToStopButton : FsmStateAction
+{
+    private SpinButton _button;
+
+    /// <summary>
+    /// <see cref="FsmStateAction.OnEnter"/>
+    /// </summary>
+    public override void OnEnter()
+    {
+        _button = Owner.GetComponent<SpinButton>();
+        DebugUtils.Assert(_button != null, "_button != null");
+        _button.SwitchToStop();
+    }
+}
