@@ -1,7 +1,5 @@
 using UnityEngine;
-using BL.Common;
 using DG.Tweening;
-using Game;
 
 /// <summary>
 /// One card soldier that scores only on its first collision with a hedgehog, soldier or queen.

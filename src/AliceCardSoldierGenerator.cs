@@ -2,10 +2,8 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using BL.Common;
 using LitJson;
 using LitJsonExtension;
-using Game;
 
 /// <summary>
 /// Spawns card soldiers on one track, configured by the Items entry whose trackID equals TrackID.

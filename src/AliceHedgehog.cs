@@ -1,6 +1,5 @@
 using UnityEngine;
 using DG.Tweening;
-using Game;
 
 /// <summary>
 /// Single use: after its entrance, the first touch that hits a collider launches it, and input is

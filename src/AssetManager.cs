@@ -5,7 +5,6 @@ using UnityEngine;
 using LitJson;
 using LitJsonExtension;
 using NumberExtension;
-using DataUtils;
 
 /// <summary>
 /// Keeps the sprites, textures, prefabs and text assets of downloaded bundles by name, and hands

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using LitJson;
 using LitJsonExtension;
-using DataUtils;
 
 /// <summary>
 /// Loads bundles one after another in list order. It reports progress and fires

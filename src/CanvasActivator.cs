@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataUtils;
 
 /// <summary>
 /// The canvas stays hidden until a dialog pops up, and is disabled again once all dialogs are

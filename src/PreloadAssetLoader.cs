@@ -4,7 +4,6 @@ using UnityEngine;
 using LitJson;
 using LitJsonExtension;
 
-using DataUtils;
 
 /// <summary>
 /// Holds the same lazy preload list as AssetManager. Loaded is never set to true in the code shown.

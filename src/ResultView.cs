@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using NumberExtension;
 
 /// <summary>
 /// PlayMaker drives this view: its states call the public methods below, and it receives events

@@ -3,6 +3,7 @@ using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
+using NumberExtension;
 
 /// <summary>
 /// Panel for the staged win display. Each Show* call escalates visuals for one stage, and Close
@@ -255,9 +256,9 @@ public class ShowBigWinPanel : MonoBehaviour
     /// </summary>
     void DelayShowShareButton()
     {
-        VideoRecorder.Instance.StopRecording(SlotMachine.Instance.BaseResult.LastWin);
+        Singleton<VideoRecorder>.Instance.StopRecording(SlotMachine.Instance.BaseResult.LastWin);
         Debuger.Log("VideoRecorder.StopRecording, win " + SlotMachine.Instance.BaseResult.LastWin);
-        ReplayButton.gameObject.SetActive(VideoRecorder.Instance.On && SlotMachine.Instance.Recorded);
+        ReplayButton.gameObject.SetActive(Singleton<VideoRecorder>.Instance.On && SlotMachine.Instance.Recorded);
     }
     void OnCloseFinished()
     {
@@ -306,7 +307,7 @@ public class ShowBigWinPanel : MonoBehaviour
         // video record
         try
         {
-            VideoRecorder.Instance.ShowSharingModal();
+            Singleton<VideoRecorder>.Instance.ShowSharingModal();
         }
         catch (Exception ex)
         {

@@ -1,4 +1,5 @@
 using UnityEngine;
+using NumberExtension;
 
 /// <summary>
 /// Drives win presentation through PlayMaker FSM events. Each Rise* stage rises the win up to the

@@ -1,0 +1,5 @@
+public class AppMachine
+{
+    public string Name;
+    public bool Unlocked;
+}

@@ -1,0 +1,7 @@
+public enum LoggingState
+{
+    Loading,
+    DoDeviceLoggin,
+    DoFacebookLoggin,
+    TryFacebookLoggin
+}

@@ -1,0 +1,6 @@
+public enum TouchBlockerRootType
+{
+    Dialog,
+    UI,
+    Base
+}

@@ -1,0 +1,292 @@
+// The game server stand-in: a small HTTP server on 127.0.0.1 that answers the game's calls
+// (settings, login, bind_facebook), keeps its users in memory by device id, and serves the
+// bundles it lists and a blank avatar image.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Text.Json.Nodes;
+using System.Threading;
+
+namespace GameServer
+{
+    public class GameServer
+    {
+        static readonly ulong[] ExpTable = { 1000, 2500, 4500, 7000, 10000, 13500, 17500, 22000, 27000, 32500 };
+        static readonly ulong[] LevelUpAwardTable = { 5000, 8000, 12000, 16000, 20000, 25000, 30000, 40000, 50000, 60000 };
+        static readonly string[] BundleNames = { "StageRoman" };
+
+        int _port;
+        HttpListener _listener;
+        Thread _thread;
+        int _nextPlayerId = 10001;
+        Dictionary<string, User> _users = new Dictionary<string, User>();
+        Dictionary<string, Func<JsonObject, JsonObject>> _calls = new Dictionary<string, Func<JsonObject, JsonObject>>();
+        byte[] _avatar;
+
+        public GameServer(int port)
+        {
+            _port = port;
+            _calls["settings"] = Settings;
+            _calls["login"] = Login;
+            _calls["bind_facebook"] = BindFacebook;
+        }
+
+        public string Url
+        {
+            get { return "http://127.0.0.1:" + _port + "/"; }
+        }
+
+        /// <summary>
+        /// Starts listening on a background thread; a second Start while running does nothing.
+        /// </summary>
+        public void Start()
+        {
+            if (_listener != null)
+            {
+                return;
+            }
+            _listener = new HttpListener();
+            _listener.Prefixes.Add(Url);
+            _listener.Start();
+            var listener = _listener;
+            _thread = new Thread(() => Serve(listener));
+            _thread.IsBackground = true;
+            _thread.Start();
+        }
+
+        /// <summary>
+        /// Stops listening and waits for the background thread; the users are kept for a later Start.
+        /// </summary>
+        public void Stop()
+        {
+            if (_listener == null)
+            {
+                return;
+            }
+            _listener.Close();
+            _thread.Join();
+            _listener = null;
+            _thread = null;
+        }
+
+        void Serve(HttpListener listener)
+        {
+            while (true)
+            {
+                HttpListenerContext context;
+                try
+                {
+                    context = listener.GetContext();
+                }
+                catch (HttpListenerException)
+                {
+                    return;
+                }
+                catch (ObjectDisposedException)
+                {
+                    return;
+                }
+                catch (InvalidOperationException)
+                {
+                    return;
+                }
+                try
+                {
+                    Handle(context);
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine("GameServer: " + e.Message);
+                }
+                finally
+                {
+                    context.Response.Close();
+                }
+            }
+        }
+
+        void Handle(HttpListenerContext context)
+        {
+            var request = context.Request;
+            var path = request.Url.AbsolutePath.TrimStart('/');
+
+            if (request.HttpMethod == "GET" && path.StartsWith("bundles/"))
+            {
+                var name = path.Substring("bundles/".Length);
+                if (Array.IndexOf(BundleNames, name) < 0)
+                {
+                    Answer(context, 404, Error("unknown bundle"));
+                    return;
+                }
+                Answer(context, 200, "application/octet-stream", Encoding.UTF8.GetBytes("bundle " + name));
+                return;
+            }
+
+            if (request.HttpMethod == "GET" && path.StartsWith("avatar/") && path.EndsWith(".png"))
+            {
+                if (_avatar == null)
+                {
+                    _avatar = BlankPng.Encode(64, 64);
+                }
+                Answer(context, 200, "image/png", _avatar);
+                return;
+            }
+
+            if (request.HttpMethod != "POST" || !_calls.ContainsKey(path))
+            {
+                Answer(context, 404, Error("unknown call"));
+                return;
+            }
+
+            JsonObject body = null;
+            try
+            {
+                using (var reader = new StreamReader(request.InputStream, Encoding.UTF8))
+                {
+                    body = JsonNode.Parse(reader.ReadToEnd()) as JsonObject;
+                }
+            }
+            catch (Exception)
+            {
+                body = null;
+            }
+            if (body == null)
+            {
+                Answer(context, 400, Error("body is not a JSON object"));
+                return;
+            }
+
+            var answer = _calls[path](body);
+            // Every answer carries the server's clock, in seconds since 1970 (UTC).
+            answer["time"] = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            Answer(context, answer.ContainsKey("error") ? 400 : 200, answer);
+        }
+
+        JsonObject Settings(JsonObject body)
+        {
+            var exp = new JsonObject();
+            var award = new JsonObject();
+            for (var i = 0; i < ExpTable.Length; i++)
+            {
+                exp[(i + 1).ToString()] = ExpTable[i];
+                award[(i + 1).ToString()] = LevelUpAwardTable[i];
+            }
+            var bundles = new JsonObject();
+            foreach (var name in BundleNames)
+            {
+                bundles[name] = Url + "bundles/" + name;
+            }
+            var answer = new JsonObject();
+            answer["exp"] = exp;
+            answer["level_up_award"] = award;
+            answer["bundles"] = bundles;
+            return answer;
+        }
+
+        JsonObject Login(JsonObject body)
+        {
+            var deviceId = Text(body, "device_id");
+            if (deviceId == "")
+            {
+                return Error("device_id is missing");
+            }
+            return UserAnswer(FindOrCreate(deviceId));
+        }
+
+        JsonObject BindFacebook(JsonObject body)
+        {
+            var deviceId = Text(body, "device_id");
+            var token = Text(body, "token");
+            if (deviceId == "")
+            {
+                return Error("device_id is missing");
+            }
+            if (token == "")
+            {
+                return Error("token is missing");
+            }
+            var user = FindOrCreate(deviceId);
+            user.FacebookToken = token;
+            user.Facebook = true;
+            return UserAnswer(user);
+        }
+
+        User FindOrCreate(string deviceId)
+        {
+            User user;
+            if (_users.TryGetValue(deviceId, out user))
+            {
+                return user;
+            }
+            user = new User();
+            user.PlayerId = _nextPlayerId.ToString();
+            _nextPlayerId++;
+            user.Name = "Guest" + user.PlayerId;
+            user.Coins = 100000;
+            user.Gems = 10;
+            user.Level = 1;
+            user.Exp = 0;
+            _users[deviceId] = user;
+            return user;
+        }
+
+        JsonObject UserAnswer(User user)
+        {
+            var data = new JsonObject();
+            data["player_id"] = user.PlayerId;
+            data["name"] = user.Name;
+            data["coins"] = user.Coins;
+            data["gems"] = user.Gems;
+            data["level"] = user.Level;
+            data["exp"] = user.Exp;
+            data["avatar"] = Url + "avatar/" + user.PlayerId + ".png";
+            data["facebook"] = user.Facebook;
+
+            var machine = new JsonObject();
+            machine["name"] = "Colossal";
+            machine["unlocked"] = true;
+
+            var answer = new JsonObject();
+            answer["user"] = data;
+            answer["machines"] = new JsonArray(machine);
+            return answer;
+        }
+
+        /// <summary>
+        /// The string value of a key of the body, "" when it is missing, null or not a string.
+        /// </summary>
+        static string Text(JsonObject body, string key)
+        {
+            var node = body[key] as JsonValue;
+            string value;
+            if (node == null || !node.TryGetValue(out value))
+            {
+                return "";
+            }
+            return value;
+        }
+
+        static JsonObject Error(string reason)
+        {
+            var answer = new JsonObject();
+            answer["error"] = reason;
+            return answer;
+        }
+
+        static void Answer(HttpListenerContext context, int status, JsonObject answer)
+        {
+            Answer(context, status, "application/json", Encoding.UTF8.GetBytes(answer.ToJsonString()));
+        }
+
+        static void Answer(HttpListenerContext context, int status, string contentType, byte[] bytes)
+        {
+            var response = context.Response;
+            response.StatusCode = status;
+            response.ContentType = contentType;
+            response.ContentLength64 = bytes.Length;
+            response.OutputStream.Write(bytes, 0, bytes.Length);
+        }
+    }
+}
