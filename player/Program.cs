@@ -14,10 +14,29 @@ public static class Program
         Scenes.Register();
 
         Application.LoadLevel(Config.ENTRANCE_SCENE);
-        Host.RunUntil(() => Application.loadedLevelName == "Colossal", 60f);
+        Host.RunUntil(() => Application.loadedLevelName == "Loading", 60f);
+        PrintLoadingProgress();
         Host.Run(2f);
 
         Console.WriteLine("player: scene " + Application.loadedLevelName + ", user " + AppData.User.Name + ", coins " + AppData.User.coins);
         server.Stop();
+    }
+
+    /// <summary>
+    /// Runs the loading scene until the next scene is in, printing each value its bar showed.
+    /// </summary>
+    static void PrintLoadingProgress()
+    {
+        float shown = -1f;
+        Host.RunUntil(() =>
+        {
+            GameObject bar = GameObject.Find("LoadingScene/Slider");
+            if (bar != null && bar.GetComponent<UnityEngine.UI.Slider>().value != shown)
+            {
+                shown = bar.GetComponent<UnityEngine.UI.Slider>().value;
+                Console.WriteLine("player: loading " + Mathf.RoundToInt(shown * 100f) + "%");
+            }
+            return Application.loadedLevelName != "Loading";
+        }, 60f);
     }
 }

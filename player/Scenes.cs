@@ -18,6 +18,10 @@ public static class Scenes
         _registered = true;
 
         Host.RegisterScene(Config.ENTRANCE_SCENE, Entrance);
+        Host.RegisterScene("Loading", Loading);
+        Host.RegisterScene("Colossal", Colossal);
+        Host.RegisterScene("SceneLoadExample", SceneLoadExample);
+        Host.RegisterScene("BuildAppDemoTest", BuildAppDemoTest);
 
         Host.RegisterPrefab("Prefab/ScreenMask", ScreenMask);
         Host.RegisterPrefab("Prefab/QuitDialog", QuitDialog);
@@ -40,6 +44,52 @@ public static class Scenes
         GameObject logging = new GameObject("LoggingText");
         Child("Text", logging).AddComponent<Text>();
         logging.AddComponent<LoggingText>();
+    }
+
+    /// <summary>
+    /// The loading scene: its bar follows the downloads of the next scene's bundles, then the load.
+    /// </summary>
+    static void Loading()
+    {
+        GameObject o = new GameObject("LoadingScene");
+        o.AddComponent<LoadingScene>().ProgressBar = Child("Slider", o).AddComponent<Slider>();
+    }
+
+    /// <summary>
+    /// The Colossal machine scene: its canvases.
+    /// </summary>
+    static void Colossal()
+    {
+        new GameObject("UICanvas").AddComponent<Canvas>();
+        new GameObject("DialogCanvas").AddComponent<Canvas>();
+    }
+
+    /// <summary>
+    /// Test screen: clears the bundle cache, shows Colossal's download on an entrance, and its GUI
+    /// button turns to the next test screen.
+    /// </summary>
+    static void SceneLoadExample()
+    {
+        new GameObject("SceneLoadExample").AddComponent<SceneLoadExample>();
+
+        GameObject entrance = new GameObject("ColossalEntrance");
+        entrance.AddComponent<EntranceDownloadProgress>().MachineName = "Colossal";
+        Child("DownloadSlider", entrance).AddComponent<Slider>();
+
+        new GameObject("OtherSceneTest").AddComponent<OtherSceneTest>().NextScene = "BuildAppDemoTest";
+    }
+
+    /// <summary>
+    /// Test screen: two images take their sprites from Resources.
+    /// </summary>
+    static void BuildAppDemoTest()
+    {
+        BuildAppDemoTest demo = new GameObject("BuildAppDemoTest").AddComponent<BuildAppDemoTest>();
+        demo.ShareImage = Child("ShareImage", demo.gameObject).AddComponent<Image>();
+        demo.SpecImage = Child("SpecImage", demo.gameObject).AddComponent<Image>();
+        demo.SpecImagePath = "Sprite/spec_image";
+
+        new GameObject("IAPProductsLoader").AddComponent<IAPProductsLoader>();
     }
 
     static GameObject ScreenMask()

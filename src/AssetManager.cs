@@ -344,6 +344,11 @@ public class AssetManager : MonoBehaviour
             Destroy(_downloaders[taskName].gameObject);
             _downloaders.Remove(taskName);
         }
+
+        if (_onBundlesDownloadCompleted != null)
+        {
+            _onBundlesDownloadCompleted(taskName);
+        }
     }
 
     static String ServerBundleURL(String name)

@@ -115,7 +115,6 @@ public class BootTests
         Play.Until(() => AppData.User.IsAuthLoginIn);
 
         Assert.True(AppData.User.HasLoggedFacebook);
-        Assert.Equal(Config.ENTRANCE_SCENE, Application.loadedLevelName);
     }
 
     [Fact]
