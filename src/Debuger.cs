@@ -20,4 +20,9 @@ public static class Debuger
     {
         Debug.LogError(message);
     }
+
+    public static void Assert(bool condition, string message)
+    {
+        DebugUtils.Assert(condition, message);
+    }
 }

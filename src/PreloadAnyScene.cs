@@ -31,7 +31,7 @@ public class PreloadAnyScene : Preload
         if (_inited == false)
         {
 
-            AppData.Settings.Init(LoadSettingSuccessCallback, null);
+            AppData.Settings.Init(o => { LoadSettingSuccessCallback(o); LoadNextLevel(); }, null);
 
             _inited = true;
         }

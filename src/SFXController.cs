@@ -7,6 +7,34 @@ using UnityEngine;
 public class SFXController : MonoBehaviour
 {
     protected Dictionary<string, AudioClip> _clips = new Dictionary<string, AudioClip>();
+    AudioSource _source;
+
+    protected AudioSource Source
+    {
+        get
+        {
+            if (_source == null)
+            {
+                _source = gameObject.AddComponent<AudioSource>();
+            }
+            return _source;
+        }
+    }
+
+    /// <summary>
+    /// A name with no clip is only logged.
+    /// </summary>
+    public void PlayByName(string clipName)
+    {
+        AudioClip clip;
+        if (!_clips.TryGetValue(clipName, out clip))
+        {
+            Debuger.Log("no clip named " + clipName);
+            return;
+        }
+        Source.clip = clip;
+        Source.Play();
+    }
 
     /// <summary>
     /// A clip whose name is already known is skipped.

@@ -6,6 +6,8 @@ using UnityEngine;
 /// </summary>
 public class SlotMachine : MonoBehaviour
 {
+    public static SlotMachine Instance;
+
     public static Action OnBonusGameStarted = delegate {};
     public static Action OnBonusGameExited = delegate {};
 
@@ -14,8 +16,18 @@ public class SlotMachine : MonoBehaviour
     /// </summary>
     public string MachineName;
 
+    /// <summary>
+    /// The camera that shows the reels.
+    /// </summary>
+    public Camera GameCamera;
+
     public string Name
     {
         get { return MachineName; }
+    }
+
+    void Awake()
+    {
+        Instance = this;
     }
 }

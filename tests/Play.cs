@@ -51,6 +51,14 @@ public static class Play
     /// <summary>
     /// Runs the static initializer's code again (reflection would run it only once per process).
     /// </summary>
+    /// <summary>
+    /// No script threw since the run started.
+    /// </summary>
+    public static void NoExceptions()
+    {
+        Assert.DoesNotContain(Host.Logs, line => line.StartsWith("Exception:"));
+    }
+
     static unsafe void RunInitializer(ConstructorInfo initializer)
     {
         ((delegate*<void>)initializer.MethodHandle.GetFunctionPointer())();

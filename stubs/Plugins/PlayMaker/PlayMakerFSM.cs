@@ -1,5 +1,5 @@
-// Replacement for PlayMaker's PlayMakerFSM component: holds an Fsm graph, starts it on Start and
-// runs its active actions every frame.
+// Replacement for PlayMaker's PlayMakerFSM component: holds an Fsm graph, starts it once enabled
+// and runs its active actions every frame.
 using HutongGames.PlayMaker;
 using UnityEngine;
 
@@ -23,9 +23,27 @@ public class PlayMakerFSM : MonoBehaviour
         Fsm.Event(eventName);
     }
 
+    /// <summary>
+    /// The graph starts as soon as the component is enabled with its states declared, so events
+    /// sent right after the object is made reach the start state; a graph declared later starts on
+    /// Start.
+    /// </summary>
+    void OnEnable()
+    {
+        StartOnce();
+    }
+
     void Start()
     {
-        Fsm.Start(gameObject);
+        StartOnce();
+    }
+
+    void StartOnce()
+    {
+        if (Fsm.ActiveStateName == null && Fsm.States.Count > 0)
+        {
+            Fsm.Start(gameObject);
+        }
     }
 
     void Update()
