@@ -159,4 +159,30 @@ public class BootTests
         Assert.Equal("QuitDialog", assets.LoadPrefab("Prefab/QuitDialog").name);
         Assert.Null(assets.LoadSprite("no_such_sprite"));
     }
+
+    [Fact]
+    public void The_plain_preload_logs_in_and_loads_Colossal_directly()
+    {
+        Play.Fresh();
+        GameObject game = new GameObject("Game");
+        new GameObject("__SFXController").AddComponent<SFXController>().transform.SetParent(game.transform);
+        new GameObject("__MusicController").AddComponent<MusicController>().transform.SetParent(game.transform);
+        game.AddComponent<Game>();
+        GameObject logging = new GameObject("LoggingText");
+        new GameObject("Text").AddComponent<UnityEngine.UI.Text>().transform.SetParent(logging.transform);
+        logging.AddComponent<LoggingText>();
+        AppData.Settings.Init(o => { }, null);
+        Play.Until(() => AppData.Settings.IsInitialized);
+        var scenes = new System.Collections.Generic.List<string>();
+        new GameObject("Preload").AddComponent<PreloadAssetManagerExample>();
+
+        Play.Until(() =>
+        {
+            scenes.Add(Application.loadedLevelName);
+            return Application.loadedLevelName == "Colossal";
+        });
+
+        Assert.DoesNotContain("Loading", scenes);
+        Assert.NotNull(AppData.User.player_id);
+    }
 }

@@ -67,6 +67,7 @@ public class ReelTests
         Assert.Same(reel.SymbolInPos(1), reel.SymbolInPos(3));
         Assert.Equal("reeling_stop", Game.Instance.SFXController.GetComponent<AudioSource>().clip.name);
         Assert.Equal(reel.SymbolInPos(0).Trans.position.y, reel.VisibleSymbolWorldPoint(0, 0.5f).y, 3);
+        Assert.Equal(0.08f * 10 + 0.24f, reel.TotalStopTime(), 3);
         Play.NoExceptions();
     }
 

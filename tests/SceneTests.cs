@@ -97,18 +97,20 @@ public class SceneTests
         Play.Until(() => AppData.Settings.IsInitialized);
         AssetManager assets = Game.Instance.AssetManager;
         var done = new List<string>();
-        System.Action<string> dropped = name => done.Add("dropped");
+        System.Action<string> destroyed = name => done.Add("destroyed");
+        System.Action<string> removed = name => done.Add("removed");
         assets.AddTaskDownloadCompletedListener(name => done.Add("task " + name));
+        assets.AddTaskDownloadCompletedListener(removed);
+        assets.RemoveTaskDownloadCompletedListener(removed);
 
-        assets.DownloadSceneBundles("Colossal", name => done.Add("first"));
+        assets.DownloadSceneBundles("Colossal", destroyed);
         assets.DownloadSceneBundles("Colossal", name => done.Add("second"));
-        assets.DownloadSceneBundles("Colossal", dropped);
         Assert.True(assets.SceneIsDownloading("Colossal"));
+        assets.RemoveDownloaderCallbackOnDestroy("Colossal", destroyed);
         Play.Until(() => !assets.SceneIsDownloading("Colossal"));
 
-        Assert.Contains("first", done);
-        Assert.Contains("task Colossal", done);
-        Assert.DoesNotContain("second", done);
+        done.Remove("task __preload");
+        Assert.Equal(new List<string> { "task Colossal" }, done);
     }
 
     [Fact]
