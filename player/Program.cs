@@ -27,13 +27,13 @@ public static class Program
     /// </summary>
     static void PrintLoadingProgress()
     {
+        UnityEngine.UI.Slider bar = GameObject.Find("LoadingScene/Slider").GetComponent<UnityEngine.UI.Slider>();
         float shown = -1f;
         Host.RunUntil(() =>
         {
-            GameObject bar = GameObject.Find("LoadingScene/Slider");
-            if (bar != null && bar.GetComponent<UnityEngine.UI.Slider>().value != shown)
+            if (bar.value != shown)
             {
-                shown = bar.GetComponent<UnityEngine.UI.Slider>().value;
+                shown = bar.value;
                 Console.WriteLine("player: loading " + Mathf.RoundToInt(shown * 100f) + "%");
             }
             return Application.loadedLevelName != "Loading";
