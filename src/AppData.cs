@@ -3,6 +3,7 @@ using System.Collections;
 using System.Text;
 using UnityEngine;
 using LitJson;
+using LitJsonExtension;
 using NumberExtension;
 
 /// <summary>
@@ -62,7 +63,7 @@ public static class AppData
         Hashtable answer = null;
         if (!string.IsNullOrEmpty(www.text))
         {
-            answer = ToPlain(JsonMapper.ToObject(www.text)) as Hashtable;
+            answer = JsonMapper.ToObject(www.text).ToPlain() as Hashtable;
         }
 
         if (!string.IsNullOrEmpty(www.error) || answer == null || answer.ContainsKey("error"))
@@ -81,51 +82,5 @@ public static class AppData
             _serverTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(answer["time"].ToUlong());
         }
         onSuccess(answer);
-    }
-
-    /// <summary>
-    /// JSON objects become Hashtables, arrays ArrayLists, the rest their plain values.
-    /// </summary>
-    static object ToPlain(JsonData data)
-    {
-        if (data == null)
-        {
-            return null;
-        }
-        if (data.IsObject)
-        {
-            var table = new Hashtable();
-            foreach (string key in data.Keys)
-            {
-                table[key] = ToPlain(data[key]);
-            }
-            return table;
-        }
-        if (data.IsArray)
-        {
-            var list = new ArrayList();
-            for (int i = 0; i < data.Count; i++)
-            {
-                list.Add(ToPlain(data[i]));
-            }
-            return list;
-        }
-        if (data.IsBoolean)
-        {
-            return (bool)data;
-        }
-        if (data.IsInt)
-        {
-            return (int)data;
-        }
-        if (data.IsLong)
-        {
-            return (long)data;
-        }
-        if (data.IsDouble)
-        {
-            return (double)data;
-        }
-        return (string)data;
     }
 }

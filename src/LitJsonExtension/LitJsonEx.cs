@@ -84,5 +84,51 @@ namespace LitJsonExtension
             }
             return bool.Parse(o.ToString());
         }
+
+        /// <summary>
+        /// JSON objects become Hashtables, arrays ArrayLists, the rest their plain values.
+        /// </summary>
+        public static object ToPlain(this JsonData data)
+        {
+            if (data == null)
+            {
+                return null;
+            }
+            if (data.IsObject)
+            {
+                var table = new Hashtable();
+                foreach (string key in data.Keys)
+                {
+                    table[key] = data[key].ToPlain();
+                }
+                return table;
+            }
+            if (data.IsArray)
+            {
+                var list = new ArrayList();
+                for (int i = 0; i < data.Count; i++)
+                {
+                    list.Add(data[i].ToPlain());
+                }
+                return list;
+            }
+            if (data.IsBoolean)
+            {
+                return (bool)data;
+            }
+            if (data.IsInt)
+            {
+                return (int)data;
+            }
+            if (data.IsLong)
+            {
+                return (long)data;
+            }
+            if (data.IsDouble)
+            {
+                return (double)data;
+            }
+            return (string)data;
+        }
     }
 }

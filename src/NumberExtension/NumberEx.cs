@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using LitJson;
+using LitJsonExtension;
 
 namespace NumberExtension
 {
@@ -51,28 +52,12 @@ namespace NumberExtension
         }
 
         /// <summary>
-        /// A JsonData number or string gives its value; anything else is returned as it is.
+        /// A JsonData value gives its plain value; anything else is returned as it is.
         /// </summary>
         static object Plain(object o)
         {
             var data = o as JsonData;
-            if (data == null)
-            {
-                return o;
-            }
-            if (data.IsInt)
-            {
-                return (int)data;
-            }
-            if (data.IsLong)
-            {
-                return (long)data;
-            }
-            if (data.IsDouble)
-            {
-                return (double)data;
-            }
-            return data.ToString();
+            return data == null ? o : data.ToPlain();
         }
     }
 }
