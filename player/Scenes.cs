@@ -27,12 +27,18 @@ public static class Scenes
         Host.RegisterScene("ReelExampleNew", ReelExampleNew);
         Host.RegisterScene("ColossalReelExample", ColossalReelExample);
         Host.RegisterScene("SymbolExample", SymbolExample);
+        Host.RegisterScene("ColossalSlotMachineExample", ColossalSlotMachineExample);
 
         Host.RegisterPrefab("Prefab/ScreenMask", ScreenMask);
         Host.RegisterPrefab("Prefab/QuitDialog", QuitDialog);
         Host.RegisterPrefab("symbol", Symbol);
         Host.RegisterPrefab("reel_main", Reel);
         Host.RegisterPrefab("reel_extra", Reel);
+        Host.RegisterPrefab("GetFreeSpinWindow", Window);
+        Host.RegisterPrefab("GetMoreFreeSpinWindow", Window);
+        Host.RegisterPrefab("RomanGetBonusWindow", Window);
+        Host.RegisterPrefab("Prefab/FreeSpinResultWindow", FreeSpinResultWindow);
+        Host.RegisterPrefab("Prefab/light_wintable", () => new GameObject("light_wintable"));
     }
 
     /// <summary>
@@ -64,12 +70,150 @@ public static class Scenes
     }
 
     /// <summary>
-    /// The Colossal machine scene: its canvases.
+    /// The Colossal machine scene: the cameras and canvases, the Roman machine on its board with
+    /// its graph, the result, win and user status views with theirs, and the buttons.
     /// </summary>
     static void Colossal()
     {
-        new GameObject("UICanvas").AddComponent<Canvas>();
+        Camera gameCamera = new GameObject("GameCamera").AddComponent<Camera>();
+        new GameObject("UI Camera").AddComponent<Camera>();
+        new GameObject("Line Camera").AddComponent<Camera>();
+        GameObject ui = new GameObject("UICanvas");
+        ui.AddComponent<Canvas>();
         new GameObject("DialogCanvas").AddComponent<Canvas>();
+        new GameObject("AlertCanvas").AddComponent<Canvas>();
+
+        GameObject scaler = new GameObject("__multiViewScaler");
+        scaler.AddComponent<MultipleViewScaler>();
+        GameObject root = Child("Machine Root", scaler);
+        Child("ReelBoard", root);
+        foreach (string point in new[] { "LineStartPoint Main", "LineStartPoint Extra", "LineEndPoint Main", "LineEndPoint Extra" })
+        {
+            Child(point, root);
+        }
+
+        GameObject machineObj = new GameObject("RomanMachine");
+        RomanMachine machine = machineObj.AddComponent<RomanMachine>();
+        machineObj.AddComponent<ReelBoard>();
+        machine.MachineName = "Colossal";
+        machine.GameCamera = gameCamera;
+        MachineGraph(machine.Fsm.Fsm);
+
+        GameObject resultObj = new GameObject("ResultView");
+        machine.ResultView = resultObj.AddComponent<ColossalResultView>();
+        ResultGraph(machine.ResultView.Fsm.Fsm);
+
+        GameObject showWinObj = new GameObject("__ShowWinView");
+        ShowWinGraph(showWinObj.AddComponent<PlayMakerFSM>().Fsm);
+        showWinObj.AddComponent<ShowWinView>();
+
+        GameObject userObj = Child("UserStatusView", ui);
+        UserStatusView user = userObj.AddComponent<UserStatusView>();
+        user.CoinsText = Child("Coins", userObj).AddComponent<Text>();
+        user.LevelText = Child("Level", userObj).AddComponent<Text>();
+        user.ExpBar = Child("Exp", userObj).AddComponent<Slider>();
+        UserGraph(user.Fsm.Fsm);
+        machine.UserStatusView = user;
+
+        GameObject spinObj = Child("SpinButton", ui);
+        SpinButton spin = spinObj.AddComponent<SpinButton>();
+        spin.SpinFace = Child("Spin", spinObj);
+        spin.StopFace = Child("Stop", spinObj);
+        PlayMakerFSM spinFsm = spinObj.GetComponent<PlayMakerFSM>();
+        spinFsm.Fsm.AddState("Spin", new SwitchToSpinButton()).AddTransition("SPIN_STARTED", "Stop");
+        spinFsm.Fsm.AddState("Stop", new SwitchToStopButton()).AddTransition("STOP_FINISHED", "Spin");
+        Child("StopButton", ui).AddComponent<SingleStopButton>();
+
+        Display<WinAmountProgressBar>("WinAmountProgressBar", ui);
+        Display<FreeSpinTimeBar>("FreeSpinBalanceBar", ui);
+        Display<LastWinAmount>("LastWin", ui);
+        Display<FreeMultipleView>("FreeMultiView", ui);
+
+        MachineBetTest test = new GameObject("MachineBetTest").AddComponent<MachineBetTest>();
+        test.Toggles = new[] { Child("SpecialUI1", ui), Child("SpecialUI2", ui) };
+    }
+
+    /// <summary>
+    /// Test screen: the Colossal machine with a button that draws its lines one at a time.
+    /// </summary>
+    static void ColossalSlotMachineExample()
+    {
+        Colossal();
+        SlotMachine machine = GameObject.Find("RomanMachine").GetComponent<SlotMachine>();
+        ColossalSlotMachineExample example = new GameObject("ColossalSlotMachineExample").AddComponent<ColossalSlotMachineExample>();
+        example.Machine = machine;
+        example.Board = machine.Board;
+        example.Panel = machine.UserStatusView;
+        example.ButtonSpin = GameObject.Find("SpinButton").GetComponent<SpinButton>();
+        Button testLine = Child("TestLine", GameObject.Find("UICanvas")).AddComponent<Button>();
+        testLine.onClick.AddListener(() => example.OnClickTestLine(testLine.gameObject));
+    }
+
+    /// <summary>
+    /// The machine: set up once its scene is in, then bet, stop (all at once when the player asks),
+    /// show the result and wait for the next spin.
+    /// </summary>
+    static void MachineGraph(HutongGames.PlayMaker.Fsm fsm)
+    {
+        fsm.AddState("Init", new InitMachine()).AddTransition("LOAD_FINISHED", "FreeOnStart");
+        fsm.AddState("FreeOnStart", new SetRemainFreeOnStart()).AddTransition("FINISHED", "Idle").AddTransition("FREE_REMAINS_ON_START", "Idle");
+        fsm.AddState("Idle").AddTransition("SPIN_STARTED", "Spin");
+        fsm.AddState("Spin", new SpinMachine()).AddTransition("RESULT_RECEIVED", "Stop").AddTransition("FINISHED", "Idle");
+        fsm.AddState("Stop", new StopMachine()).AddTransition("STOP_FINISHED", "ShowResult").AddTransition("STOPPED_BY_USER", "StopByUser");
+        fsm.AddState("StopByUser", new StopMachineByUser()).AddTransition("STOP_FINISHED", "ShowResult");
+        fsm.AddState("ShowResult", new StartShowResult()).AddTransition("SHOW_RESULT_FINISHED", "Prepare");
+        fsm.AddState("Prepare", new PrepareNextSpin()).AddTransition("FINISHED", "Idle");
+    }
+
+    /// <summary>
+    /// The result: the bonus if one was got, then the win lines and the win amount, or the lose.
+    /// </summary>
+    static void ResultGraph(HutongGames.PlayMaker.Fsm fsm)
+    {
+        fsm.AddState("Idle").AddTransition("STARTED", "Bonus");
+        fsm.AddState("Bonus", new GetBonusOrNot()).AddTransition("NO_BONUS_GOT", "WinOrLose").AddTransition("BONUS_GOT", "ShowBonus");
+        fsm.AddState("ShowBonus", new StartShowBonus()).AddTransition("SHOW_BONUS_FINISHED", "WinOrLose");
+        fsm.AddState("WinOrLose", new StartShowWinOrLose()).AddTransition("WIN", "Lines").AddTransition("LOSE", "Lose");
+        fsm.AddState("Lines", new ShowWinLines()).AddTransition("SHOW_LINES_FINISHED", "WinAmount");
+        fsm.AddState("WinAmount", new ShowWinAmount()).AddTransition("SHOW_RESULT_FINISHED", "Idle");
+        fsm.AddState("Lose", new ShowLose()).AddTransition("SHOW_RESULT_FINISHED", "Idle");
+    }
+
+    /// <summary>
+    /// The last win's rise, stage by stage, then its stay.
+    /// </summary>
+    static void ShowWinGraph(HutongGames.PlayMaker.Fsm fsm)
+    {
+        fsm.AddState("Idle").AddTransition("STARTED", "General").AddTransition("STARTED_IN_FREE_END", "FreeEnd");
+        fsm.AddState("General", new ShowGeneralWinRise()).AddTransition("FINISHED", "Finish").AddTransition("BIGWIN_GOT", "Big");
+        fsm.AddState("Big", new ShowBigWinRise()).AddTransition("FINISHED", "Finish").AddTransition("MEGAWIN_GOT", "Mega");
+        fsm.AddState("Mega", new ShowMegaWinRise()).AddTransition("FINISHED", "Finish").AddTransition("SUPER_MEGAWIN_GOT", "SuperMega");
+        fsm.AddState("SuperMega", new ShowSuperMegaWinRise()).AddTransition("FINISHED", "Finish");
+        fsm.AddState("FreeEnd", new ShowWinRiseInFree()).AddTransition("FINISHED", "Finish");
+        fsm.AddState("Finish", new FinishShowWinAmont()).AddTransition("FINISHED", "Idle");
+    }
+
+    /// <summary>
+    /// The user's change after a round: exp or level up, then, once the win is shown, the values.
+    /// </summary>
+    static void UserGraph(HutongGames.PlayMaker.Fsm fsm)
+    {
+        fsm.AddState("Idle").AddTransition("STATE_CHANGED", "Change");
+        fsm.AddState("Change", new InitUserStatusChange()).AddTransition("FINISHED", "Exp");
+        fsm.AddState("Exp", new RiseExpOrLevelUp()).AddTransition("EXP_RISE_FINISHED", "Wait").AddTransition("LEVEL_UP", "LevelUp");
+        fsm.AddState("LevelUp", new ShowLevelUp()).AddTransition("FINISHED", "Wait");
+        fsm.AddState("Wait", new WaitLastWinFinish()).AddTransition("FINISHED", "Reset");
+        fsm.AddState("Reset", new ResetUserViewState()).AddTransition("FINISHED", "Idle");
+    }
+
+    /// <summary>
+    /// A display of the machine scene found by name, with the text it writes in.
+    /// </summary>
+    static void Display<T>(string name, GameObject parent) where T : Component
+    {
+        GameObject o = Child(name, parent);
+        o.AddComponent<T>();
+        Child("Text", o).AddComponent<Text>();
     }
 
     /// <summary>
@@ -214,6 +358,25 @@ public static class Scenes
         o.AddComponent<Animator>();
         Child("Image", o).AddComponent<Image>();
         return o;
+    }
+
+    /// <summary>
+    /// A window of the dialog canvas, closed by its OK button.
+    /// </summary>
+    static GameObject Window()
+    {
+        GameObject window = new GameObject("Window");
+        window.AddComponent<WindowBaseTemplate>();
+        Child("OK", window).AddComponent<Button>();
+        return window;
+    }
+
+    static GameObject FreeSpinResultWindow()
+    {
+        GameObject window = new GameObject("FreeSpinResultWindow");
+        window.AddComponent<FreeSpinResultWindow>();
+        Child("Text", window).AddComponent<Text>();
+        return window;
     }
 
     static GameObject ScreenMask()

@@ -2,4 +2,5 @@ public class AppMachine
 {
     public string Name;
     public bool Unlocked;
+    public int FreeSpins;
 }

@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using NumberExtension;
 
 /// <summary>
 /// The machines of the player's login answer.
@@ -21,7 +22,7 @@ public class AppMachines
         _machines.Clear();
         foreach (Hashtable info in machines)
         {
-            _machines.Add(new AppMachine { Name = info["name"].ToString(), Unlocked = (bool)info["unlocked"] });
+            _machines.Add(new AppMachine { Name = info["name"].ToString(), Unlocked = (bool)info["unlocked"], FreeSpins = info["free_spins"].ToInt() });
         }
     }
 }

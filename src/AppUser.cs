@@ -47,7 +47,10 @@ public class AppUser
         AppData.Request("bind_facebook", param, answer => { Fill(answer); onSuccess(answer); }, onFail);
     }
 
-    void Fill(Hashtable answer)
+    /// <summary>
+    /// Takes the user of a server answer, and the machines when the answer names them.
+    /// </summary>
+    public void Fill(Hashtable answer)
     {
         var user = answer["user"] as Hashtable;
         Name = user["name"].ToString();
@@ -59,6 +62,9 @@ public class AppUser
         exp = user["exp"].ToUlong();
         _isAuthLoginIn = (bool)user["facebook"];
 
-        AppData.Machines.Fill(answer["machines"] as ArrayList);
+        if (answer.ContainsKey("machines"))
+        {
+            AppData.Machines.Fill(answer["machines"] as ArrayList);
+        }
     }
 }

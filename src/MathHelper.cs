@@ -28,4 +28,9 @@ public static class MathHelper
         }
         return result;
     }
+
+    public static ulong Min(ulong a, ulong b)
+    {
+        return a < b ? a : b;
+    }
 }

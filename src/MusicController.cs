@@ -3,4 +3,16 @@
 /// </summary>
 public class MusicController : SFXController
 {
+    /// <summary>
+    /// 1 is full volume; a big win turns the music down while it shows.
+    /// </summary>
+    public float VolumeScale
+    {
+        set { Source.volume = value; }
+    }
+
+    public void Stop()
+    {
+        Source.Stop();
+    }
 }

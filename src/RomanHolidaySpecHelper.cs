@@ -197,6 +197,14 @@ public class RomanHolidaySpecHelper
                         }
                     },
                      {
+                         "roman-main-B",
+                         new Hashtable()
+                         {
+                             {"rowSpan", 2},
+                             {"drop", 0}
+                         }
+                     },
+                     {
                          "roman-main-S",
                          new Hashtable()
                          {
@@ -328,6 +336,14 @@ public class RomanHolidaySpecHelper
                             {"maxFake", 12},
                         }
                     },
+                     {
+                         "roman-extra-B",
+                         new Hashtable()
+                         {
+                             {"rowSpan", 2},
+                             {"drop", 0}
+                         }
+                     },
                      {
                          "roman-extra-S",
                          new Hashtable()

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.Events;
 
 /// <summary>
 /// Sound effects by clip name; the clips come from the bundles of the current scene.
@@ -34,6 +35,14 @@ public class SFXController : MonoBehaviour
         }
         Source.clip = clip;
         Source.Play();
+    }
+
+    /// <summary>
+    /// A listener that plays the clip, for a button's click.
+    /// </summary>
+    public UnityAction PlayEvent(string clipName)
+    {
+        return delegate { PlayByName(clipName); };
     }
 
     /// <summary>

@@ -1,5 +1,5 @@
 // The game server stand-in: a small HTTP server on 127.0.0.1 that answers the game's calls
-// (settings, login, bind_facebook), keeps its users in memory by device id, and serves the
+// (settings, login, bind_facebook, spin), keeps its users in memory by device id, and serves the
 // bundles it lists and a blank avatar image.
 using System;
 using System.Collections.Generic;
@@ -16,6 +16,12 @@ namespace GameServer
         static readonly ulong[] ExpTable = { 1000, 2500, 4500, 7000, 10000, 13500, 17500, 22000, 27000, 32500 };
         static readonly ulong[] LevelUpAwardTable = { 5000, 8000, 12000, 16000, 20000, 25000, 30000, 40000, 50000, 60000 };
         static readonly string[] BundleNames = { "StageRoman" };
+        /// <summary>
+        /// The one-row symbols a spin's view is made of, and the reels and rows of each board.
+        /// </summary>
+        static readonly string[] OneRowSymbols = { "b1", "b2", "c1", "c2", "d1", "d2", "d3", "d4", "W" };
+        static readonly Dictionary<string, int[]> Boards = new Dictionary<string, int[]> { { "main", new[] { 5, 4 } }, { "extra", new[] { 5, 12 } } };
+        const string MachineName = "Colossal";
 
         int _port;
         HttpListener _listener;
@@ -24,6 +30,7 @@ namespace GameServer
         Dictionary<string, User> _users = new Dictionary<string, User>();
         Dictionary<string, Func<JsonObject, JsonObject>> _calls = new Dictionary<string, Func<JsonObject, JsonObject>>();
         byte[] _avatar;
+        Random _random = new Random();
 
         public GameServer(int port)
         {
@@ -31,6 +38,7 @@ namespace GameServer
             _calls["settings"] = Settings;
             _calls["login"] = Login;
             _calls["bind_facebook"] = BindFacebook;
+            _calls["spin"] = Spin;
         }
 
         public string Url
@@ -232,7 +240,96 @@ namespace GameServer
             return user;
         }
 
+        /// <summary>
+        /// A spin of the machine asked: a random view of one-row symbols and no win, with the
+        /// client's debug table merged over it; the bet, the win, the exp and any level up are
+        /// booked. A free spin bets nothing.
+        /// </summary>
+        JsonObject Spin(JsonObject body)
+        {
+            User user;
+            if (!_users.TryGetValue(Text(body, "device_id"), out user))
+            {
+                return Error("unknown device_id");
+            }
+            if (Text(body, "machine") != MachineName)
+            {
+                return Error("unknown machine");
+            }
+            var bet = body["bet"].GetValue<ulong>();
+            var free = user.FreeSpins > 0;
+            if (!free && user.Coins < bet)
+            {
+                return Error("coins not enough");
+            }
+
+            var answer = new JsonObject();
+            var view = new JsonObject();
+            foreach (var board in Boards)
+            {
+                var reels = new JsonArray();
+                for (var i = 0; i < board.Value[0]; i++)
+                {
+                    var reel = new JsonArray();
+                    for (var j = 0; j < board.Value[1]; j++)
+                    {
+                        reel.Add(OneRowSymbols[_random.Next(OneRowSymbols.Length)]);
+                    }
+                    reels.Add(reel);
+                }
+                view[board.Key] = reels;
+            }
+            answer["view"] = view;
+            answer["win_lines"] = new JsonObject { ["main"] = new JsonObject(), ["extra"] = new JsonObject() };
+            answer["is_scatter"] = new JsonObject { ["main"] = new JsonArray(), ["extra"] = new JsonArray() };
+            answer["bonus"] = new JsonObject { ["main"] = new JsonArray(), ["extra"] = new JsonArray() };
+            answer["tags"] = new JsonArray();
+            answer["win_amount"] = 0UL;
+            answer["last_win"] = 0;
+            answer["win_ratio"] = 0;
+            answer["free_total_win_ratio"] = 0;
+            answer["free"] = new JsonObject { ["remain"] = free ? user.FreeSpins - 1 : 0, ["new"] = 0 };
+            var debug = body["debug"] as JsonObject;
+            if (debug != null)
+            {
+                foreach (var entry in debug)
+                {
+                    answer[entry.Key] = entry.Value == null ? null : entry.Value.DeepClone();
+                }
+            }
+
+            if (!free)
+            {
+                user.Coins -= bet;
+            }
+            user.Coins += answer["win_amount"].GetValue<ulong>();
+            user.FreeSpins = answer["free"]["remain"].GetValue<int>();
+            user.Exp += bet;
+            while (user.Level <= ExpTable.Length && user.Exp >= ExpTable[user.Level - 1])
+            {
+                user.Coins += LevelUpAwardTable[user.Level - 1];
+                user.Level++;
+                answer["tags"].AsArray().Add("level_up");
+            }
+            answer["delta_exp"] = bet;
+            answer["user"] = UserData(user);
+            return answer;
+        }
+
         JsonObject UserAnswer(User user)
+        {
+            var machine = new JsonObject();
+            machine["name"] = MachineName;
+            machine["unlocked"] = true;
+            machine["free_spins"] = user.FreeSpins;
+
+            var answer = new JsonObject();
+            answer["user"] = UserData(user);
+            answer["machines"] = new JsonArray(machine);
+            return answer;
+        }
+
+        JsonObject UserData(User user)
         {
             var data = new JsonObject();
             data["player_id"] = user.PlayerId;
@@ -243,15 +340,7 @@ namespace GameServer
             data["exp"] = user.Exp;
             data["avatar"] = Url + "avatar/" + user.PlayerId + ".png";
             data["facebook"] = user.Facebook;
-
-            var machine = new JsonObject();
-            machine["name"] = "Colossal";
-            machine["unlocked"] = true;
-
-            var answer = new JsonObject();
-            answer["user"] = data;
-            answer["machines"] = new JsonArray(machine);
-            return answer;
+            return data;
         }
 
         /// <summary>

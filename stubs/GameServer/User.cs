@@ -9,6 +9,7 @@ namespace GameServer
         public int Gems;
         public int Level;
         public ulong Exp;
+        public int FreeSpins;
         public bool Facebook;
         public string FacebookToken;
     }

@@ -74,11 +74,18 @@ namespace UnityEngine
     {
         Material _material;
         bool _enabled = true;
+        string _sortingLayerName = "Default";
 
         public bool enabled
         {
             get { return _enabled; }
             set { _enabled = value; }
+        }
+
+        public string sortingLayerName
+        {
+            get { return _sortingLayerName; }
+            set { _sortingLayerName = value; }
         }
 
         public Material material
