@@ -34,11 +34,19 @@ public static class Scenes
         Host.RegisterPrefab("symbol", Symbol);
         Host.RegisterPrefab("reel_main", Reel);
         Host.RegisterPrefab("reel_extra", Reel);
-        Host.RegisterPrefab("GetFreeSpinWindow", Window);
-        Host.RegisterPrefab("GetMoreFreeSpinWindow", Window);
-        Host.RegisterPrefab("RomanGetBonusWindow", Window);
+        foreach (string window in new[] { "GetFreeSpinWindow", "GetMoreFreeSpinWindow", "RomanGetBonusWindow" })
+        {
+            string name = window;
+            Host.RegisterPrefab(name, () => Window(name));
+        }
         Host.RegisterPrefab("Prefab/FreeSpinResultWindow", FreeSpinResultWindow);
         Host.RegisterPrefab("Prefab/light_wintable", () => new GameObject("light_wintable"));
+        Host.RegisterPrefab("BigWinPanel", BigWinPanel);
+        foreach (string fall in new[] { "Prefab/fall_coin", "Prefab/fall_stars", "Prefab/fall_diamond" })
+        {
+            Host.RegisterPrefab(fall, Particle);
+        }
+        Host.RegisterPrefab("AliceBonusGameRoot", () => new GameObject("AliceBonusGameRoot"));
     }
 
     /// <summary>
@@ -156,7 +164,8 @@ public static class Scenes
     static void MachineGraph(HutongGames.PlayMaker.Fsm fsm)
     {
         fsm.AddState("Init", new InitMachine()).AddTransition("LOAD_FINISHED", "FreeOnStart");
-        fsm.AddState("FreeOnStart", new SetRemainFreeOnStart()).AddTransition("FINISHED", "Idle").AddTransition("FREE_REMAINS_ON_START", "Idle");
+        fsm.AddState("FreeOnStart", new SetRemainFreeOnStart()).AddTransition("FINISHED", "Idle").AddTransition("FREE_REMAINS_ON_START", "InitialFree");
+        fsm.AddState("InitialFree").AddTransition("SHOW_RESULT_FINISHED", "Idle");
         fsm.AddState("Idle").AddTransition("SPIN_STARTED", "Spin");
         fsm.AddState("Spin", new SpinMachine()).AddTransition("RESULT_RECEIVED", "Stop").AddTransition("FINISHED", "Idle");
         fsm.AddState("Stop", new StopMachine()).AddTransition("STOP_FINISHED", "ShowResult").AddTransition("STOPPED_BY_USER", "StopByUser");
@@ -166,17 +175,23 @@ public static class Scenes
     }
 
     /// <summary>
-    /// The result: the bonus if one was got, then the win lines and the win amount, or the lose.
+    /// The result: the bonus if one was got, then the win lines and the win amount, or the lose;
+    /// then the free spins won, or the end of the free spins with the rise of their total. The
+    /// free spins left on start are shown from Idle.
     /// </summary>
     static void ResultGraph(HutongGames.PlayMaker.Fsm fsm)
     {
-        fsm.AddState("Idle").AddTransition("STARTED", "Bonus");
+        fsm.AddState("Idle").AddTransition("STARTED", "Bonus").AddTransition("FREE_REMAINS_ON_START", "InitialFree");
+        fsm.AddState("InitialFree", new ShowInitialFreeSpins()).AddTransition("SHOW_RESULT_FINISHED", "Idle");
         fsm.AddState("Bonus", new GetBonusOrNot()).AddTransition("NO_BONUS_GOT", "WinOrLose").AddTransition("BONUS_GOT", "ShowBonus");
         fsm.AddState("ShowBonus", new StartShowBonus()).AddTransition("SHOW_BONUS_FINISHED", "WinOrLose");
         fsm.AddState("WinOrLose", new StartShowWinOrLose()).AddTransition("WIN", "Lines").AddTransition("LOSE", "Lose");
         fsm.AddState("Lines", new ShowWinLines()).AddTransition("SHOW_LINES_FINISHED", "WinAmount");
-        fsm.AddState("WinAmount", new ShowWinAmount()).AddTransition("SHOW_RESULT_FINISHED", "Idle");
-        fsm.AddState("Lose", new ShowLose()).AddTransition("SHOW_RESULT_FINISHED", "Idle");
+        fsm.AddState("WinAmount", new ShowWinAmount()).AddTransition("SHOW_RESULT_FINISHED", "Idle").AddTransition("FREE_GOT", "GetFree").AddTransition("FREE_EXIT", "ExitFree");
+        fsm.AddState("Lose", new ShowLose()).AddTransition("SHOW_RESULT_FINISHED", "Idle").AddTransition("FREE_GOT", "GetFree").AddTransition("FREE_EXIT", "ExitFree");
+        fsm.AddState("GetFree", new ShowGetFreeSpin()).AddTransition("SHOW_RESULT_FINISHED", "Idle");
+        fsm.AddState("ExitFree", new ExitFree()).AddTransition("SHOW_RESULT_FINISHED", "FreeWinRise");
+        fsm.AddState("FreeWinRise", new StartFreeWinRise()).AddTransition("FINISHED", "Idle");
     }
 
     /// <summary>
@@ -363,12 +378,60 @@ public static class Scenes
     /// <summary>
     /// A window of the dialog canvas, closed by its OK button.
     /// </summary>
-    static GameObject Window()
+    static GameObject Window(string name)
     {
-        GameObject window = new GameObject("Window");
+        GameObject window = new GameObject(name);
         window.AddComponent<WindowBaseTemplate>();
         Child("OK", window).AddComponent<Button>();
         return window;
+    }
+
+    /// <summary>
+    /// The big win panel: the number, the titles, lamps and spot light that move in, the shelf,
+    /// the falling particles of each period and the replay button.
+    /// </summary>
+    static GameObject BigWinPanel()
+    {
+        GameObject panel = new GameObject("BigWinPanel", typeof(RectTransform));
+        ShowBigWinPanel view = panel.AddComponent<ShowBigWinPanel>();
+        view.NumText = Child("Num", panel).AddComponent<Text>();
+        view.NumberSetting = panel.AddComponent<NumberSetting>();
+        view.FallCoin = Resources.Load("Prefab/fall_coin") as GameObject;
+        view.FallStars = Resources.Load("Prefab/fall_stars") as GameObject;
+        view.FallDiamond = Resources.Load("Prefab/fall_diamond") as GameObject;
+        view.Shelf = Child("Shelf", panel).transform;
+        view.BigWinTitle = Mover("BigWinTitle", panel, new Vector3(0, 160, 0));
+        view.MegaWinTitle = Mover("MegaWinTitle", panel, new Vector3(0, 160, 0));
+        view.SuperMegaWinTitle = Mover("SuperMegaWinTitle", panel, new Vector3(0, 160, 0));
+        view.WinAmountBoard = Mover("WinAmountBoard", panel, new Vector3(0, 0, 0));
+        view.LeftLamp = Mover("LeftLamp", panel, new Vector3(-400, 0, 0));
+        view.RightLamp = Mover("RightLamp", panel, new Vector3(400, 0, 0));
+        view.SpotLight = Mover("SpotLight", panel, new Vector3(0, 300, 0));
+        foreach (MoveDirector lamp in new[] { view.LeftLamp, view.RightLamp })
+        {
+            lamp.gameObject.AddComponent<LampDisplayer>();
+            Child("On", lamp.gameObject);
+            Child("Off", lamp.gameObject);
+        }
+        view.ReplayButton = Child("Replay", panel).AddComponent<Button>();
+        return panel;
+    }
+
+    static MoveDirector Mover(string name, GameObject parent, Vector3 moveTo)
+    {
+        MoveDirector mover = Child(name, parent).AddComponent<MoveDirector>();
+        mover.transform.localPosition = moveTo + new Vector3(0, 600, 0);
+        mover.MoveTo = moveTo;
+        mover.Duration = 0.3f;
+        return mover;
+    }
+
+    static GameObject Particle()
+    {
+        GameObject particle = new GameObject("Particle");
+        particle.AddComponent<ParticleSystem>();
+        particle.AddComponent<Renderer>();
+        return particle;
     }
 
     static GameObject FreeSpinResultWindow()

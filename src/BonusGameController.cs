@@ -18,4 +18,15 @@ public static class BonusGameController
         _bonusGameRoot = Object.Instantiate(prefab) as GameObject;
         _betUnit = betUnit;
     }
+
+    /// <summary>
+    /// Whatever ends a bonus round calls this: the root goes and the machine goes on.
+    /// </summary>
+    public static void ExitBonusGame()
+    {
+        Debuger.Log("ExitBonusGame " + _bonusGameRoot.name);
+        Object.Destroy(_bonusGameRoot);
+        _bonusGameRoot = null;
+        SlotMachine.OnBonusGameExited();
+    }
 }

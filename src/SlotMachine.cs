@@ -42,6 +42,7 @@ public class SlotMachine : MonoBehaviour
     ReelBoard _board;
     PlayMakerFSM _fsm;
     Hashtable _debugTable;
+    bool _freeExited;
 
     public string Name
     {
@@ -164,12 +165,25 @@ public class SlotMachine : MonoBehaviour
     }
 
     /// <summary>
-    /// Free spins the server kept for this machine are carried into play.
+    /// Free spins the server kept for this machine are carried into play: the result view shows
+    /// them, and the next spins are free.
     /// </summary>
     public void SetRemainFreeSpinOnStart()
     {
-        ResultView.FreeSpinsOnStart = AppData.Machines.FindByName(Name).FreeSpins;
-        Fsm.SendEvent(ResultView.FreeSpinsOnStart > 0 ? MachineFSMEvents.FREE_REMAINS_ON_START : MachineFSMEvents.FINISHED);
+        int remain = AppData.Machines.FindByName(Name).FreeSpins;
+        ResultView.FreeSpinsOnStart = remain;
+        if (remain == 0)
+        {
+            Fsm.SendEvent(MachineFSMEvents.FINISHED);
+            return;
+        }
+        ResultView.FreeResult = new MachineFreeResult(new Hashtable()
+        {
+            { "free", new Hashtable() { { "remain", remain }, { "new", remain } } },
+            { "tags", new ArrayList() }
+        });
+        ResultView.SendEventToFsm(MachineFSMEvents.FREE_REMAINS_ON_START);
+        Fsm.SendEvent(MachineFSMEvents.FREE_REMAINS_ON_START);
     }
 
     #endregion
@@ -227,9 +241,17 @@ public class SlotMachine : MonoBehaviour
         FinishShowWinOrLose();
     }
 
-    public void ExitFree()
+    /// <summary>
+    /// The last free spin's win has been shown: the total won in the free spins rises next, or,
+    /// with nothing won, the round ends.
+    /// </summary>
+    public virtual void ExitFree()
     {
-        ResultView.FreeTimes = 0;
+        _freeExited = true;
+        if (BaseResult.LastWin == 0)
+        {
+            SendFinishShowResultEvent();
+        }
     }
 
     /// <summary>
@@ -295,6 +317,7 @@ public class SlotMachine : MonoBehaviour
 
     void OnSpinAnswered(Hashtable data)
     {
+        _freeExited = false;
         ParseResult(data);
         AppData.User.Fill(data);
         Recorded = BaseResult.ShouldRecord && Singleton<VideoRecorder>.Instance.On;
@@ -308,11 +331,22 @@ public class SlotMachine : MonoBehaviour
     }
 
     /// <summary>
-    /// The win or the lose of the round has been shown.
+    /// The win or the lose of the round has been shown: free spins won are shown next, or the
+    /// free spins end, or the round does.
     /// </summary>
     void FinishShowWinOrLose()
     {
         UserStatusView.LastWinFinished();
+        if (FreeResult.Entered || FreeResult.MoreFree)
+        {
+            ResultView.SendEventToFsm(MachineFSMEvents.FREE_GOT);
+            return;
+        }
+        if (FreeResult.Exited && !_freeExited)
+        {
+            ResultView.SendEventToFsm(MachineFSMEvents.FREE_EXIT);
+            return;
+        }
         ResultView.SendEventToFsm(MachineFSMEvents.SHOW_RESULT_FINISHED);
         SendFinishShowResultEvent();
     }

@@ -160,7 +160,7 @@ public class SceneTests
         Assert.Equal(string.Empty, scenes.SceneMusicName("BuildAppDemoTest"));
         Assert.Equal("roman_free_music", scenes.MachineFreeMusic("Colossal"));
         Assert.Equal(new List<string> { "roman_paytable_1", "roman_paytable_2" }, scenes.MachinePaytablePrefabs("Colossal"));
-        Assert.Equal("RomanBonusGameRoot", scenes.MachineBonusGameRootName("Colossal"));
+        Assert.Equal("AliceBonusGameRoot", scenes.MachineBonusGameRootName("Colossal"));
         Assert.Equal("Colossal", scenes.GetMachineNameByScene("Colossal"));
         Assert.True(scenes.MachineHasUnlocked("Colossal"));
         Assert.Empty(scenes.SceneBundles("Loading"));

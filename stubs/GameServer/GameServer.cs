@@ -242,8 +242,10 @@ namespace GameServer
 
         /// <summary>
         /// A spin of the machine asked: a random view of one-row symbols and no win, with the
-        /// client's debug table merged over it; the bet, the win, the exp and any level up are
-        /// booked. A free spin bets nothing.
+        /// client's debug table merged over it. Then the tags follow from the merged answer (free
+        /// spins entered, won more or ended; three bonus symbols or more get the bonus) and the
+        /// bet, the win, the exp and any level up are booked. A free spin bets nothing, and the
+        /// last win of a free spin is the total won in the free spins.
         /// </summary>
         JsonObject Spin(JsonObject body)
         {
@@ -282,38 +284,85 @@ namespace GameServer
             answer["view"] = view;
             answer["win_lines"] = new JsonObject { ["main"] = new JsonObject(), ["extra"] = new JsonObject() };
             answer["is_scatter"] = new JsonObject { ["main"] = new JsonArray(), ["extra"] = new JsonArray() };
-            answer["bonus"] = new JsonObject { ["main"] = new JsonArray(), ["extra"] = new JsonArray() };
             answer["tags"] = new JsonArray();
             answer["win_amount"] = 0UL;
-            answer["last_win"] = 0;
-            answer["win_ratio"] = 0;
-            answer["free_total_win_ratio"] = 0;
             answer["free"] = new JsonObject { ["remain"] = free ? user.FreeSpins - 1 : 0, ["new"] = 0 };
-            var debug = body["debug"] as JsonObject;
-            if (debug != null)
+            var debug = body["debug"] as JsonObject ?? new JsonObject();
+            foreach (var entry in debug)
             {
-                foreach (var entry in debug)
-                {
-                    answer[entry.Key] = entry.Value == null ? null : entry.Value.DeepClone();
-                }
+                answer[entry.Key] = entry.Value == null ? null : entry.Value.DeepClone();
+            }
+
+            var win = answer["win_amount"].GetValue<ulong>();
+            var remain = answer["free"]["remain"].GetValue<int>();
+            var tags = answer["tags"].AsArray();
+            if (!free && remain > 0)
+            {
+                tags.Add("enter_free");
+            }
+            if (free && answer["free"]["new"].GetValue<int>() > 0)
+            {
+                tags.Add("more_free");
+            }
+            if (free && remain == 0)
+            {
+                tags.Add("exit_free");
+            }
+            user.FreeWin = free ? user.FreeWin + win : 0;
+            if (!debug.ContainsKey("last_win"))
+            {
+                answer["last_win"] = free ? user.FreeWin : win;
+            }
+            answer["win_ratio"] = (double)win / bet;
+            answer["free_total_win_ratio"] = (double)user.FreeWin / bet;
+            answer["bonus"] = Bonuses(answer["view"].AsObject());
+            if (answer["bonus"]["main"].AsArray().Count + answer["bonus"]["extra"].AsArray().Count >= 3)
+            {
+                tags.Add("get_bonus");
             }
 
             if (!free)
             {
                 user.Coins -= bet;
             }
-            user.Coins += answer["win_amount"].GetValue<ulong>();
-            user.FreeSpins = answer["free"]["remain"].GetValue<int>();
+            user.Coins += win;
+            user.FreeSpins = remain;
             user.Exp += bet;
             while (user.Level <= ExpTable.Length && user.Exp >= ExpTable[user.Level - 1])
             {
                 user.Coins += LevelUpAwardTable[user.Level - 1];
                 user.Level++;
-                answer["tags"].AsArray().Add("level_up");
+                tags.Add("level_up");
             }
             answer["delta_exp"] = bet;
             answer["user"] = UserData(user);
             return answer;
+        }
+
+        /// <summary>
+        /// Where each board of a view shows a bonus symbol: its first part, "B_1", as [reel, row].
+        /// </summary>
+        static JsonObject Bonuses(JsonObject view)
+        {
+            var bonuses = new JsonObject();
+            foreach (var board in view)
+            {
+                var found = new JsonArray();
+                var reels = board.Value.AsArray();
+                for (var reel = 0; reel < reels.Count; reel++)
+                {
+                    var rows = reels[reel].AsArray();
+                    for (var row = 0; row < rows.Count; row++)
+                    {
+                        if (rows[row].GetValue<string>() == "B_1")
+                        {
+                            found.Add(new JsonArray(reel, row));
+                        }
+                    }
+                }
+                bonuses[board.Key] = found;
+            }
+            return bonuses;
         }
 
         JsonObject UserAnswer(User user)

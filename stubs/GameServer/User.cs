@@ -10,6 +10,7 @@ namespace GameServer
         public int Level;
         public ulong Exp;
         public int FreeSpins;
+        public ulong FreeWin;
         public bool Facebook;
         public string FacebookToken;
     }
