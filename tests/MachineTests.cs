@@ -10,13 +10,6 @@ using Xunit;
 /// </summary>
 public class MachineTests
 {
-    static SlotMachine Machine()
-    {
-        Play.Boot();
-        Play.Until(() => SlotMachine.Instance != null && SlotMachine.Instance.Fsm.ActiveStateName == "Idle");
-        return SlotMachine.Instance;
-    }
-
     static void Press(string buttonName)
     {
         Host.Click(GameObject.Find(buttonName).GetComponent<Button>());
@@ -53,7 +46,7 @@ public class MachineTests
     [Fact]
     public void Spin_bets_on_the_server_stops_the_reels_on_its_view_and_shows_the_booking()
     {
-        SlotMachine machine = Machine();
+        SlotMachine machine = Play.Machine();
         Assert.Same(machine, Game.Instance.SlotMachine);
         Assert.Equal(10, Reels().Count);
         GameObject stopFace = GameObject.Find("SpinButton").GetComponent<SpinButton>().StopFace;
@@ -78,7 +71,7 @@ public class MachineTests
     [Fact]
     public void Reels_stop_one_by_one_and_wait_longer_from_the_alarming_column()
     {
-        SlotMachine machine = Machine();
+        SlotMachine machine = Play.Machine();
         var stoppedAt = new Dictionary<int, float>();
         float time = 0;
         machine.DebugSpin(new Hashtable { { "alarming_col", 7 } });
@@ -112,7 +105,7 @@ public class MachineTests
     [Fact]
     public void The_player_stops_every_reel_at_once()
     {
-        SlotMachine machine = Machine();
+        SlotMachine machine = Play.Machine();
         Press("SpinButton");
         Play.Until(() => machine.Fsm.ActiveStateName == "Stop");
         Host.Frame();
@@ -129,7 +122,7 @@ public class MachineTests
     [Fact]
     public void Debug_buttons_force_the_view_and_toggle_the_interface()
     {
-        SlotMachine machine = Machine();
+        SlotMachine machine = Play.Machine();
         Camera uiCamera = GameObject.Find("UI Camera").GetComponent<Camera>();
         GameObject special1 = GameObject.Find("SpecialUI1");
         GameObject special2 = GameObject.Find("SpecialUI2");
@@ -160,7 +153,7 @@ public class MachineTests
     [Fact]
     public void A_win_draws_its_lines_through_the_rows_of_each_reel_and_the_coins_rise_with_it()
     {
-        SlotMachine machine = Machine();
+        SlotMachine machine = Play.Machine();
         Text coins = machine.UserStatusView.CoinsText;
         LastWinAmount lastWin = GameObject.Find("LastWin").GetComponent<LastWinAmount>();
         bool inStep = true;
@@ -212,7 +205,7 @@ public class MachineTests
     [Fact]
     public void A_round_over_the_level_exp_shows_the_level_up()
     {
-        SlotMachine machine = Machine();
+        SlotMachine machine = Play.Machine();
         machine.BetUnit = 10;
 
         Press("SpinButton");
@@ -227,7 +220,7 @@ public class MachineTests
     [Fact]
     public void With_fewer_coins_than_the_bet_nothing_is_bet_and_the_player_is_told()
     {
-        SlotMachine machine = Machine();
+        SlotMachine machine = Play.Machine();
         int told = 0;
         Game.Instance.EventManager.OnCoinNotEnough += () => told++;
         AppData.User.coins = machine.BetAmount - 1;
@@ -244,7 +237,7 @@ public class MachineTests
     [Fact]
     public void The_line_test_screen_draws_the_lines_one_at_a_time()
     {
-        Machine();
+        Play.Machine();
         Game.Instance.SceneManager.LoadScene("ColossalSlotMachineExample");
         Play.Until(() => Application.loadedLevelName == "ColossalSlotMachineExample" && SlotMachine.Instance != null && SlotMachine.Instance.Fsm.ActiveStateName == "Idle");
         ColossalSlotMachineExample example = GameObject.Find("ColossalSlotMachineExample").GetComponent<ColossalSlotMachineExample>();

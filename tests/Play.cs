@@ -43,14 +43,21 @@ public static class Play
         Host.Frame();
     }
 
+    /// <summary>
+    /// A fresh run, logged in, with the Colossal machine waiting for a spin.
+    /// </summary>
+    public static SlotMachine Machine()
+    {
+        Boot();
+        Until(() => SlotMachine.Instance != null && SlotMachine.Instance.Fsm.ActiveStateName == "Idle");
+        return SlotMachine.Instance;
+    }
+
     public static void Until(Func<bool> done, float maxSeconds = 30f)
     {
         Assert.True(Host.RunUntil(done, maxSeconds), "timed out");
     }
 
-    /// <summary>
-    /// Runs the static initializer's code again (reflection would run it only once per process).
-    /// </summary>
     /// <summary>
     /// No script threw since the run started.
     /// </summary>
@@ -59,6 +66,9 @@ public static class Play
         Assert.DoesNotContain(Host.Logs, line => line.StartsWith("Exception:"));
     }
 
+    /// <summary>
+    /// Runs the static initializer's code again (reflection would run it only once per process).
+    /// </summary>
     static unsafe void RunInitializer(ConstructorInfo initializer)
     {
         ((delegate*<void>)initializer.MethodHandle.GetFunctionPointer())();

@@ -9,13 +9,6 @@ using Xunit;
 /// </summary>
 public class WinTests
 {
-    static SlotMachine Machine()
-    {
-        Play.Boot();
-        Play.Until(() => SlotMachine.Instance != null && SlotMachine.Instance.Fsm.ActiveStateName == "Idle");
-        return SlotMachine.Instance;
-    }
-
     static void Round(SlotMachine machine, Hashtable debug)
     {
         machine.DebugSpin(debug);
@@ -72,7 +65,7 @@ public class WinTests
     [Fact]
     public void A_big_win_rises_in_two_stages_with_the_big_win_panel()
     {
-        SlotMachine machine = Machine();
+        SlotMachine machine = Play.Machine();
         ulong shownOnPanel = 0;
 
         machine.DebugSpin(Win(1000, "big_win"));
@@ -98,7 +91,7 @@ public class WinTests
     [Fact]
     public void Each_stage_rises_to_its_multiple_of_the_bet_and_the_win_type_ends_the_rise()
     {
-        SlotMachine machine = Machine();
+        SlotMachine machine = Play.Machine();
         Assert.Equal(new List<string> { "General 400", "Big 2000", "Mega 6000", "SuperMega 7000", "Finish 7000" }, Stages(machine, Win(7000, "super_mega_win")));
         Assert.Equal(new List<string> { "General 400", "Big 2000", "Mega 3000", "Finish 3000" }, Stages(machine, Win(3000, "mega_win")));
         Assert.Equal(new List<string> { "General 250", "Finish 250" }, Stages(machine, Win(250)));
@@ -107,7 +100,7 @@ public class WinTests
     [Fact]
     public void A_general_win_rises_in_the_time_its_ratio_gives()
     {
-        SlotMachine machine = Machine();
+        SlotMachine machine = Play.Machine();
         PlayMakerFSM view = GameObject.Find("__ShowWinView").GetComponent<PlayMakerFSM>();
         machine.DebugSpin(Win(200));
         Play.Until(() => view.ActiveStateName == "General");
@@ -123,7 +116,7 @@ public class WinTests
     [Fact]
     public void Free_spins_are_shown_played_for_nothing_and_their_total_rises_at_the_end()
     {
-        SlotMachine machine = Machine();
+        SlotMachine machine = Play.Machine();
         int started = 0;
         SlotMachine.OnFreeSpinStarted += () => started++;
         GameObject multi = GameObject.Find("FreeMultiView").transform.GetChild(0).gameObject;
@@ -164,7 +157,7 @@ public class WinTests
     [Fact]
     public void More_free_spins_show_a_window_that_hides_itself()
     {
-        SlotMachine machine = Machine();
+        SlotMachine machine = Play.Machine();
         int more = 0;
         SlotMachine.OnMoreFreeSpinStarted += () => more++;
         machine.DebugSpin(new Hashtable { { "free", new Hashtable { { "remain", 2 }, { "new", 2 } } } });
@@ -186,7 +179,7 @@ public class WinTests
     [Fact]
     public void Free_spins_left_on_the_server_are_shown_when_the_machine_starts()
     {
-        SlotMachine machine = Machine();
+        SlotMachine machine = Play.Machine();
         machine.DebugSpin(new Hashtable { { "free", new Hashtable { { "remain", 3 }, { "new", 3 } } } });
         Play.Until(() => Dialog("GetFreeSpinWindow") != null && Dialog("GetFreeSpinWindow").activeSelf);
 
@@ -204,7 +197,7 @@ public class WinTests
     [Fact]
     public void The_bonus_trigger_enters_the_bonus_game_and_its_exit_ends_the_round()
     {
-        SlotMachine machine = Machine();
+        SlotMachine machine = Play.Machine();
         Host.QueueGUIClick("Bonus Trigger");
         Play.Until(() => Dialog("RomanGetBonusWindow") != null && Dialog("RomanGetBonusWindow").activeSelf);
         Assert.Equal("ShowBonus", machine.ResultView.Fsm.ActiveStateName);
