@@ -21,7 +21,8 @@ public static class Scenes
 
         Host.RegisterScene(Config.ENTRANCE_SCENE, Entrance);
         Host.RegisterScene("Loading", Loading);
-        Host.RegisterScene("Colossal", Colossal);
+        Host.RegisterScene("Colossal", () => Colossal(true));
+        Host.RegisterScene("ColossalFlyingWilds", () => Colossal(false));
         Host.RegisterScene("SceneLoadExample", SceneLoadExample);
         Host.RegisterScene("BuildAppDemoTest", BuildAppDemoTest);
         Host.RegisterScene("ReelExampleNew", ReelExampleNew);
@@ -47,6 +48,16 @@ public static class Scenes
             Host.RegisterPrefab(fall, Particle);
         }
         Host.RegisterPrefab("AliceBonusGameRoot", () => new GameObject("AliceBonusGameRoot"));
+        Host.RegisterPrefab("roman_wild_reel_mask_main", () => WildReelMask(4, 0.7f));
+        Host.RegisterPrefab("roman_wild_reel_mask_extra", () => WildReelMask(12, 0.46f));
+        Host.RegisterPrefab("wild_mask", WildMask);
+        Host.RegisterPrefab("wild_light", () => new GameObject("wild_light").AddComponent<Renderer>().gameObject);
+        Host.RegisterPrefab("roman_wild_particle", Particle);
+        Host.RegisterPrefab("colossal_wild_trigger", Particle);
+        Host.RegisterPrefab("anim_camera_man", CameraMan);
+        Host.RegisterPrefab("anim_wild_photo_move_main", Projector);
+        Host.RegisterPrefab("anim_wild_photo_move_extra", Projector);
+        Host.RegisterPrefab("colossal_npc", Npc);
     }
 
     /// <summary>
@@ -79,9 +90,11 @@ public static class Scenes
 
     /// <summary>
     /// The Colossal machine scene: the cameras and canvases, the Roman machine on its board with
-    /// its graph, the result, win and user status views with theirs, and the buttons.
+    /// its graph, the result, win, user status and wild bonus views with theirs, and the buttons.
+    /// The wild bonus is the Roman one (cameraman and projectors) or the Colossal one (an NPC and
+    /// flying wilds).
     /// </summary>
-    static void Colossal()
+    static void Colossal(bool romanWildBonus)
     {
         Camera gameCamera = new GameObject("GameCamera").AddComponent<Camera>();
         new GameObject("UI Camera").AddComponent<Camera>();
@@ -139,6 +152,36 @@ public static class Scenes
 
         MachineBetTest test = new GameObject("MachineBetTest").AddComponent<MachineBetTest>();
         test.Toggles = new[] { Child("SpecialUI1", ui), Child("SpecialUI2", ui) };
+
+        new GameObject("__WildMasksView").AddComponent<WildReelView>();
+        GameObject background = new GameObject("__WildBackgroundView");
+        background.AddComponent<WildBackgroundView>().Backgrounds = new[] { Child("Main", background), Child("Extra", background) };
+        GameObject aniRoot = new GameObject("WildBonusAniRoot");
+        GameObject npcRoot = Child("NpcRoot", aniRoot);
+        GameObject triggerRoot = Child("TriggerRoot", aniRoot);
+        triggerRoot.AddComponent<FlyingWildTriggers>();
+        Child("StartPos", triggerRoot).transform.localPosition = new Vector3(-6, 3, 0);
+        Child("CornerPos", triggerRoot).transform.localPosition = new Vector3(-3, 4, 0);
+        GameObject wildObj = new GameObject("WildBonusView");
+        PlayMakerFSM wildFsm = wildObj.AddComponent<PlayMakerFSM>();
+        if (romanWildBonus)
+        {
+            wildObj.AddComponent<RomanWildBonusView>().NpcRoot = npcRoot.transform;
+            wildFsm.Fsm.AddState("Idle").AddTransition("FEATURE_TRIGGERED", "CameraMan");
+            wildFsm.Fsm.AddState("CameraMan", new ShowCameraMan()).AddTransition("SHOW_NPC_FINISHED", "ReelAnim");
+            wildFsm.Fsm.AddState("ReelAnim", new ShowRomanWildReelAnim()).AddTransition("SHOW_REEL_ANIM_FINISHED", "Idle");
+        }
+        else
+        {
+            ColossalWildBonusView flying = wildObj.AddComponent<ColossalWildBonusView>();
+            flying.NpcName = "colossal_npc";
+            flying.WildTriggerName = "colossal_wild_trigger";
+            wildFsm.Fsm.AddState("Idle").AddTransition("FEATURE_TRIGGERED", "Npc");
+            wildFsm.Fsm.AddState("Npc", new ShowWildBonusNpc()).AddTransition("SHOW_NPC_FINISHED", "Masks");
+            wildFsm.Fsm.AddState("Masks", new ShowWildBonusMasksAnimation()).AddTransition("SHOW_WILD_FINISHED", "HideNpc");
+            wildFsm.Fsm.AddState("HideNpc", new HideWildBonusNpc()).AddTransition("HIDE_NPC_FINISHED", "Idle");
+        }
+        machine.WildBonusView = wildObj.GetComponent<ColossalWildBonusView>();
     }
 
     /// <summary>
@@ -146,7 +189,7 @@ public static class Scenes
     /// </summary>
     static void ColossalSlotMachineExample()
     {
-        Colossal();
+        Colossal(true);
         SlotMachine machine = GameObject.Find("RomanMachine").GetComponent<SlotMachine>();
         ColossalSlotMachineExample example = new GameObject("ColossalSlotMachineExample").AddComponent<ColossalSlotMachineExample>();
         example.Machine = machine;
@@ -159,7 +202,7 @@ public static class Scenes
 
     /// <summary>
     /// The machine: set up once its scene is in, then bet, stop (all at once when the player asks),
-    /// show the result and wait for the next spin.
+    /// show the wild bonus if the result has one, show the result and wait for the next spin.
     /// </summary>
     static void MachineGraph(HutongGames.PlayMaker.Fsm fsm)
     {
@@ -168,8 +211,10 @@ public static class Scenes
         fsm.AddState("InitialFree").AddTransition("SHOW_RESULT_FINISHED", "Idle");
         fsm.AddState("Idle").AddTransition("SPIN_STARTED", "Spin");
         fsm.AddState("Spin", new SpinMachine()).AddTransition("RESULT_RECEIVED", "Stop").AddTransition("FINISHED", "Idle");
-        fsm.AddState("Stop", new StopMachine()).AddTransition("STOP_FINISHED", "ShowResult").AddTransition("STOPPED_BY_USER", "StopByUser");
-        fsm.AddState("StopByUser", new StopMachineByUser()).AddTransition("STOP_FINISHED", "ShowResult");
+        fsm.AddState("Stop", new StopMachine()).AddTransition("STOP_FINISHED", "Features").AddTransition("STOPPED_BY_USER", "StopByUser");
+        fsm.AddState("StopByUser", new StopMachineByUser()).AddTransition("STOP_FINISHED", "Features");
+        fsm.AddState("Features", new CheckColossalFeatures()).AddTransition("NO_FEATURE_TRIGGERED", "ShowResult").AddTransition("FEATURE_TRIGGERED", "WildBonus");
+        fsm.AddState("WildBonus", new ShowWildBonusFeature()).AddTransition("SHOW_FEATURE_FINISHED", "ShowResult");
         fsm.AddState("ShowResult", new StartShowResult()).AddTransition("SHOW_RESULT_FINISHED", "Prepare");
         fsm.AddState("Prepare", new PrepareNextSpin()).AddTransition("FINISHED", "Idle");
     }
@@ -424,6 +469,66 @@ public static class Scenes
         mover.MoveTo = moveTo;
         mover.Duration = 0.3f;
         return mover;
+    }
+
+    /// <summary>
+    /// A reel of wild masks: one place a row, bottom to top.
+    /// </summary>
+    static GameObject WildReelMask(int rows, float rowHeight)
+    {
+        GameObject reel = new GameObject("WildReelMask");
+        reel.AddComponent<WildReel>().MaskPrefab = Resources.Load("wild_mask") as GameObject;
+        GameObject places = Child("Masks", reel);
+        for (int row = rows - 1; row >= 0; row--)
+        {
+            Child("Row" + row, places).transform.localPosition = new Vector3(0, row * rowHeight, 0);
+        }
+        return reel;
+    }
+
+    static GameObject WildMask()
+    {
+        GameObject mask = new GameObject("WildMask");
+        WildMask wild = mask.AddComponent<WildMask>();
+        wild.LightPrefab = Resources.Load("wild_light") as GameObject;
+        wild.ParticleName = "roman_wild_particle";
+        Child("Mask", mask).AddComponent<SpriteRenderer>();
+        return mask;
+    }
+
+    static GameObject CameraMan()
+    {
+        GameObject man = new GameObject("CameraMan");
+        man.AddComponent<RomanCameraMan>();
+        Child("Body", man).AddComponent<Animator>();
+        return man;
+    }
+
+    /// <summary>
+    /// A reel's film: the title comes down, then the photos roll up.
+    /// </summary>
+    static GameObject Projector()
+    {
+        GameObject projector = new GameObject("Projector");
+        RomanMovieProjector movie = projector.AddComponent<RomanMovieProjector>();
+        movie.TitleFromPosY = 4;
+        movie.TitleToPosY = 2;
+        movie.RollFilmFromPosY = -4;
+        movie.RollFilmToPosY = 4;
+        Child("title", projector).transform.localPosition = new Vector3(0, 4, 0);
+        Child("photos", projector).transform.localPosition = new Vector3(0, -4, 0);
+        return projector;
+    }
+
+    static GameObject Npc()
+    {
+        GameObject npc = new GameObject("Npc");
+        OneAnimationWildBonusNpc one = npc.AddComponent<OneAnimationWildBonusNpc>();
+        one.HiddenPos = new Vector3(-8, 0, 0);
+        one.StayPos = new Vector3(-5, 0, 0);
+        one.AnimationName = "wave";
+        Child("Body", npc).AddComponent<Animator>();
+        return npc;
     }
 
     static GameObject Particle()
