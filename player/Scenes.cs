@@ -40,7 +40,7 @@ public static class Scenes
             string name = window;
             Host.RegisterPrefab(name, () => Window(name));
         }
-        Host.RegisterPrefab("Prefab/FreeSpinResultWindow", FreeSpinResultWindow);
+        Host.RegisterPrefab("Prefab/FreeSpinResultWindow", () => Prefab<FreeSpinResultWindow, Text>("FreeSpinResultWindow", "Text"));
         Host.RegisterPrefab("Prefab/light_wintable", () => new GameObject("light_wintable"));
         Host.RegisterPrefab("BigWinPanel", BigWinPanel);
         foreach (string fall in new[] { "Prefab/fall_coin", "Prefab/fall_stars", "Prefab/fall_diamond" })
@@ -54,7 +54,7 @@ public static class Scenes
         Host.RegisterPrefab("wild_light", () => new GameObject("wild_light").AddComponent<Renderer>().gameObject);
         Host.RegisterPrefab("roman_wild_particle", Particle);
         Host.RegisterPrefab("colossal_wild_trigger", Particle);
-        Host.RegisterPrefab("anim_camera_man", CameraMan);
+        Host.RegisterPrefab("anim_camera_man", () => Prefab<RomanCameraMan, Animator>("CameraMan", "Body"));
         Host.RegisterPrefab("anim_wild_photo_move_main", Projector);
         Host.RegisterPrefab("anim_wild_photo_move_extra", Projector);
         Host.RegisterPrefab("colossal_npc", Npc);
@@ -496,14 +496,6 @@ public static class Scenes
         return mask;
     }
 
-    static GameObject CameraMan()
-    {
-        GameObject man = new GameObject("CameraMan");
-        man.AddComponent<RomanCameraMan>();
-        Child("Body", man).AddComponent<Animator>();
-        return man;
-    }
-
     /// <summary>
     /// A reel's film: the title comes down, then the photos roll up.
     /// </summary>
@@ -539,12 +531,15 @@ public static class Scenes
         return particle;
     }
 
-    static GameObject FreeSpinResultWindow()
+    /// <summary>
+    /// A prefab of one script, with a child holding what the script looks for.
+    /// </summary>
+    static GameObject Prefab<T, TChild>(string name, string childName) where T : Component where TChild : Component
     {
-        GameObject window = new GameObject("FreeSpinResultWindow");
-        window.AddComponent<FreeSpinResultWindow>();
-        Child("Text", window).AddComponent<Text>();
-        return window;
+        GameObject o = new GameObject(name);
+        o.AddComponent<T>();
+        Child(childName, o).AddComponent<TChild>();
+        return o;
     }
 
     static GameObject ScreenMask()
