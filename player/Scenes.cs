@@ -47,7 +47,15 @@ public static class Scenes
         {
             Host.RegisterPrefab(fall, Particle);
         }
-        Host.RegisterPrefab("AliceBonusGameRoot", () => new GameObject("AliceBonusGameRoot"));
+        Host.RegisterPrefab("AliceBonusGameRoot", AliceBonusGameRoot);
+        Host.RegisterPrefab("AliceHedgehog", () => Role<AliceHedgehog>("AliceHedgehog", "bonus_game_hedgehog").AddComponent<Rigidbody>().gameObject);
+        Host.RegisterPrefab("AliceQueen", () => Role<AliceQueen>("AliceQueen", "bonus_game_queen"));
+        foreach (var level in ConfigAliceBonusGame.CardSoldierPrefabTable)
+        {
+            string name = level.Value;
+            Host.RegisterPrefab(name, () => Role<AliceCardSoldier>(name, "bonus_game_soldier"));
+        }
+        Host.RegisterPrefab("AliceBonusText", () => Prefab<AliceBonusTextEffect, Text>("AliceBonusText", "Text"));
         Host.RegisterPrefab("roman_wild_reel_mask_main", () => WildReelMask(4, 0.7f));
         Host.RegisterPrefab("roman_wild_reel_mask_extra", () => WildReelMask(12, 0.46f));
         Host.RegisterPrefab("wild_mask", WildMask);
@@ -469,6 +477,43 @@ public static class Scenes
         mover.MoveTo = moveTo;
         mover.Duration = 0.3f;
         return mover;
+    }
+
+    /// <summary>
+    /// The Alice bonus game: the controller and its score, a soldier generator a track, the
+    /// hedgehog generator, the ground the touches aim at, the border, the scene camera, and the
+    /// canvas and camera of the floating scores.
+    /// </summary>
+    static GameObject AliceBonusGameRoot()
+    {
+        GameObject root = new GameObject("AliceBonusGameRoot");
+        root.AddComponent<AliceBonusGameController>().Scorer = root.AddComponent<ScoringSystem>();
+        for (int track = 1; track <= 12; track++)
+        {
+            Child("Track" + track, root).AddComponent<AliceCardSoldierGenerator>().TrackID = track;
+        }
+        Child("HedgehogGenerator", root).AddComponent<AliceHedgedogGenerator>();
+        Collider ground = Child("Ground", root).AddComponent<Collider>();
+        ground.size = new Vector3(2000, 2000, 10);
+        Child("Border", root).AddComponent<AliceOuterSpace>().gameObject.AddComponent<Collider>();
+        Child("SceneCamera", root).AddComponent<Camera>().transform.localPosition = new Vector3(0, 0, -1000);
+        GameObject canvas = Child("BonusUICanvas", root);
+        canvas.AddComponent<Canvas>();
+        Child("BonusTextRoot", canvas);
+        Child("BonusUICamera", root).AddComponent<Camera>();
+        return root;
+    }
+
+    /// <summary>
+    /// A role of the Alice bonus game, with its collider and tag.
+    /// </summary>
+    static GameObject Role<T>(string name, string tag) where T : Component
+    {
+        GameObject role = new GameObject(name);
+        role.AddComponent<T>();
+        role.AddComponent<Collider>();
+        role.tag = tag;
+        return role;
     }
 
     /// <summary>

@@ -38,6 +38,17 @@ public class SFXController : MonoBehaviour
     }
 
     /// <summary>
+    /// Stops the clip if it is the one playing.
+    /// </summary>
+    public void Stop(string clipName)
+    {
+        if (Source.clip != null && Source.clip.name == clipName)
+        {
+            Source.Stop();
+        }
+    }
+
+    /// <summary>
     /// A listener that plays the clip, for a button's click.
     /// </summary>
     public UnityAction PlayEvent(string clipName)
