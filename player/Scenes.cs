@@ -29,6 +29,7 @@ public static class Scenes
         Host.RegisterScene("ColossalReelExample", ColossalReelExample);
         Host.RegisterScene("SymbolExample", SymbolExample);
         Host.RegisterScene("ColossalSlotMachineExample", ColossalSlotMachineExample);
+        Host.RegisterScene("KillerBonusGame", KillerBonusGame);
 
         Host.RegisterPrefab("Prefab/ScreenMask", ScreenMask);
         Host.RegisterPrefab("Prefab/QuitDialog", QuitDialog);
@@ -54,6 +55,11 @@ public static class Scenes
         {
             string name = level.Value;
             Host.RegisterPrefab(name, () => Role<AliceCardSoldier>(name, "bonus_game_soldier"));
+        }
+        foreach (string effect in new[] { "KillerScoreEffect_Add", "KillerScoreEffect_Minus", "KillerScoreEffect_Multiple" })
+        {
+            string name = effect;
+            Host.RegisterPrefab(name, () => Label("Text", new GameObject(name)).transform.parent.gameObject);
         }
         Host.RegisterPrefab("AliceBonusText", () => Prefab<AliceBonusTextEffect, Text>("AliceBonusText", "Text"));
         Host.RegisterPrefab("roman_wild_reel_mask_main", () => WildReelMask(4, 0.7f));
@@ -206,6 +212,88 @@ public static class Scenes
         example.ButtonSpin = GameObject.Find("SpinButton").GetComponent<SpinButton>();
         Button testLine = Child("TestLine", GameObject.Find("UICanvas")).AddComponent<Button>();
         testLine.onClick.AddListener(() => example.OnClickTestLine(testLine.gameObject));
+    }
+
+    /// <summary>
+    /// The Killer shooting scene: the sight's camera and the one behind, the sight and the gun
+    /// that follows it, the range, three targets (one to shoot, one not to, one multiplier), the
+    /// effects, the judgement with its score, and EasyTouch for the swipes.
+    /// </summary>
+    static void KillerBonusGame()
+    {
+        Camera sightCamera = new GameObject("3DCamera").AddComponent<Camera>();
+        Camera bgCamera = new GameObject("BgCamera").AddComponent<Camera>();
+        foreach (Camera camera in new[] { sightCamera, bgCamera })
+        {
+            camera.orthographicSize = 5;
+            camera.transform.position = new Vector3(0, 0, -10);
+        }
+        KillerGunSight sight = new GameObject("GunSight").AddComponent<KillerGunSight>();
+        sight.SightCamera = sightCamera;
+        sight.GunSightZ = 5;
+        KillerFPS gun = new GameObject("FPS").AddComponent<KillerFPS>();
+        gun.SightTrans = sight.transform;
+        gun.SightCam = sightCamera;
+        gun.LeftPosx = -3;
+        gun.RightPosX = 3;
+        gun.BottonPosY = -4;
+        gun.TopPosY = -2;
+
+        GameObject range = new GameObject("ShootRange");
+        range.AddComponent<KillerShootRange>();
+        Surface("Floor", range, new Vector3(0, -4, 60), new Vector3(20, 2, 1), string.Empty);
+        Surface("Wall", range, new Vector3(0, 1, 60), new Vector3(20, 8, 1), string.Empty);
+        Surface("Forward", Child("TargetForward", range), new Vector3(0, 0, 20), new Vector3(2.56f, 3.6f, 0.1f), "bonus_game_target");
+        Surface("Backward", Child("TargetBackward", range), new Vector3(-4, 0, 20), new Vector3(2.56f, 3.6f, 0.1f), "bonus_game_target");
+        Surface("Multiple", Child("TargetMultiple", range), new Vector3(4, 0, 20), new Vector3(2.56f, 3.6f, 0.1f), "bonus_game_target").AddComponent<KillerTargetMultiple>().Multiplier = 3;
+
+        GameObject canvas = new GameObject("BonusUICanvas");
+        canvas.AddComponent<Canvas>();
+        Child("BonusTextRoot", canvas);
+        Text multiplier = Label("TextMultiplier", canvas);
+        Text score = Label("Score", canvas);
+        new GameObject("BonusUICamera").AddComponent<Camera>();
+
+        KillerEffectDisplayer effector = new GameObject("Effector").AddComponent<KillerEffectDisplayer>();
+        effector.Spark = Child("Spark", effector.gameObject);
+        effector.SparkBg = Child("SparkBg", effector.gameObject);
+        effector.Spark.SetActive(false);
+        effector.SparkBg.SetActive(false);
+        KillerBulletHoleGenerator holes = new GameObject("HoleGenerator").AddComponent<KillerBulletHoleGenerator>();
+        holes.BgCamera = bgCamera;
+        holes.SceneCamera = sightCamera;
+        holes.Effector = effector;
+        KillerShootJudgement judgement = new GameObject("Judgement").AddComponent<KillerShootJudgement>();
+        judgement.HoleGenerator = holes;
+        judgement.Effector = effector;
+        judgement.Scorer = judgement.gameObject.AddComponent<ScoringSystem>();
+        judgement.ScoreText = score;
+        new GameObject("EasyTouch").AddComponent<EasyTouch>();
+    }
+
+    /// <summary>
+    /// A surface of the range the shots hit: its box, its picture (a grey target, or the range's
+    /// own, which the range puts on it) and its tag.
+    /// </summary>
+    static GameObject Surface(string name, GameObject parent, Vector3 position, Vector3 size, string tag)
+    {
+        GameObject surface = Child(name, parent);
+        surface.transform.position = position;
+        surface.AddComponent<Collider>().size = size;
+        Renderer renderer = surface.AddComponent<Renderer>();
+        if (tag != string.Empty)
+        {
+            surface.tag = tag;
+            Texture2D picture = new Texture2D(256, 360);
+            picture.SetPixels(System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Repeat(new Color(0.5f, 0.5f, 0.5f, 1f), 256 * 360)));
+            renderer.material.mainTexture = picture;
+        }
+        return surface;
+    }
+
+    static Text Label(string name, GameObject parent)
+    {
+        return Child(name, parent).AddComponent<Text>();
     }
 
     /// <summary>
