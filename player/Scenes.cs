@@ -164,6 +164,8 @@ public static class Scenes
         Display<LastWinAmount>("LastWin", ui);
         Display<FreeMultipleView>("FreeMultiView", ui);
 
+        CollectBonus(ui);
+
         MachineBetTest test = new GameObject("MachineBetTest").AddComponent<MachineBetTest>();
         test.Toggles = new[] { Child("SpecialUI1", ui), Child("SpecialUI2", ui) };
 
@@ -294,6 +296,30 @@ public static class Scenes
     static Text Label(string name, GameObject parent)
     {
         return Child(name, parent).AddComponent<Text>();
+    }
+
+    /// <summary>
+    /// The collect bonus entrance: its graph syncs the time left, counts down, waits for the
+    /// collect and starts again; its panel has the on and off panels (the collect button on the
+    /// on one) and the tip of the coins collected.
+    /// </summary>
+    static void CollectBonus(GameObject ui)
+    {
+        GameObject entranceObj = Child("CollectBonusEntrance", ui);
+        CollectBonusEntrance entrance = entranceObj.AddComponent<CollectBonusEntrance>();
+        entranceObj.AddComponent<SingleCollectBonusEntranceShower>();
+        GameObject panel = Child("PanelRoot", entranceObj);
+        SingleCollectBonusSwitcher switcher = panel.AddComponent<SingleCollectBonusSwitcher>();
+        switcher.CollectOnPanel = Child("On", panel);
+        switcher.CollectOffPanel = Child("Off", panel);
+        Child("Collect", switcher.CollectOnPanel).AddComponent<Button>().onClick.AddListener(entrance.Collect);
+        Label("Text", Child("Tips", panel)).transform.parent.gameObject.AddComponent<SingleCollectBonusTips>();
+
+        HutongGames.PlayMaker.Fsm fsm = entranceObj.GetComponent<PlayMakerFSM>().Fsm;
+        fsm.AddState("Sync", new SingleCollectBonusResetTime()).AddTransition("TIME_LEFT", "CountDown").AddTransition("NO_TIME_LEFT", "Ready");
+        fsm.AddState("CountDown").AddTransition("COUNT_DOWN_FINISHED", "Ready");
+        fsm.AddState("Ready").AddTransition("COLLECT_SUCCEED", "Succeed");
+        fsm.AddState("Succeed", new SingleCollectBonusSucceed()).AddTransition("FINISHED", "Sync");
     }
 
     /// <summary>

@@ -1,5 +1,5 @@
 // The game server stand-in: a small HTTP server on 127.0.0.1 that answers the game's calls
-// (settings, login, bind_facebook, spin), keeps its users in memory by device id, and serves the
+// (settings, login, bind_facebook, spin, the collect bonus), keeps its users in memory by device id, and serves the
 // bundles it lists and a blank avatar image.
 using System;
 using System.Collections.Generic;
@@ -22,6 +22,11 @@ namespace GameServer
         static readonly string[] OneRowSymbols = { "b1", "b2", "c1", "c2", "d1", "d2", "d3", "d4", "W" };
         static readonly Dictionary<string, int[]> Boards = new Dictionary<string, int[]> { { "main", new[] { 5, 4 } }, { "extra", new[] { 5, 12 } } };
         const string MachineName = "Colossal";
+        /// <summary>
+        /// The collect bonus: its coins, and the time from one collect to the next.
+        /// </summary>
+        const ulong CollectBonusCoins = 1000;
+        static readonly TimeSpan CollectBonusPeriod = TimeSpan.FromHours(1);
 
         int _port;
         HttpListener _listener;
@@ -39,6 +44,8 @@ namespace GameServer
             _calls["login"] = Login;
             _calls["bind_facebook"] = BindFacebook;
             _calls["spin"] = Spin;
+            _calls["collect_bonus_time"] = CollectBonusTime;
+            _calls["collect_bonus"] = CollectBonus;
         }
 
         public string Url
@@ -363,6 +370,48 @@ namespace GameServer
                 bonuses[board.Key] = found;
             }
             return bonuses;
+        }
+
+        /// <summary>
+        /// The whole seconds left to the user's next collect; a new user may collect at once.
+        /// </summary>
+        JsonObject CollectBonusTime(JsonObject body)
+        {
+            User user;
+            if (!_users.TryGetValue(Text(body, "device_id"), out user))
+            {
+                return Error("unknown device_id");
+            }
+            var answer = new JsonObject();
+            answer["remain"] = RemainSeconds(user);
+            return answer;
+        }
+
+        /// <summary>
+        /// Books the collect bonus once a period, and starts the next period.
+        /// </summary>
+        JsonObject CollectBonus(JsonObject body)
+        {
+            User user;
+            if (!_users.TryGetValue(Text(body, "device_id"), out user))
+            {
+                return Error("unknown device_id");
+            }
+            if (RemainSeconds(user) > 0)
+            {
+                return Error("collect bonus not ready");
+            }
+            user.Coins += CollectBonusCoins;
+            user.NextCollect = DateTime.UtcNow + CollectBonusPeriod;
+            var answer = new JsonObject();
+            answer["coins"] = CollectBonusCoins;
+            answer["user"] = UserData(user);
+            return answer;
+        }
+
+        static int RemainSeconds(User user)
+        {
+            return Math.Max(0, (int)Math.Ceiling((user.NextCollect - DateTime.UtcNow).TotalSeconds));
         }
 
         JsonObject UserAnswer(User user)

@@ -11,6 +11,7 @@ namespace GameServer
         public ulong Exp;
         public int FreeSpins;
         public ulong FreeWin;
+        public System.DateTime NextCollect;
         public bool Facebook;
         public string FacebookToken;
     }
