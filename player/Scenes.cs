@@ -46,7 +46,7 @@ public static class Scenes
         Host.RegisterPrefab("BigWinPanel", BigWinPanel);
         foreach (string fall in new[] { "Prefab/fall_coin", "Prefab/fall_stars", "Prefab/fall_diamond" })
         {
-            Host.RegisterPrefab(fall, Particle);
+            Host.RegisterPrefab(fall, () => Particle().AddComponent<ParticleSFXTrigger>().gameObject);
         }
         Host.RegisterPrefab("AliceBonusGameRoot", AliceBonusGameRoot);
         Host.RegisterPrefab("AliceHedgehog", () => Role<AliceHedgehog>("AliceHedgehog", "bonus_game_hedgehog").AddComponent<Rigidbody>().gameObject);
@@ -115,7 +115,7 @@ public static class Scenes
         new GameObject("Line Camera").AddComponent<Camera>();
         GameObject ui = new GameObject("UICanvas");
         ui.AddComponent<Canvas>();
-        new GameObject("DialogCanvas").AddComponent<Canvas>();
+        new GameObject("DialogCanvas").AddComponent<CanvasActivator>();
         new GameObject("AlertCanvas").AddComponent<Canvas>();
 
         GameObject scaler = new GameObject("__multiViewScaler");
@@ -165,6 +165,16 @@ public static class Scenes
         Display<FreeMultipleView>("FreeMultiView", ui);
 
         CollectBonus(ui);
+        AccountWindow(ui);
+        spin.SpinFace.AddComponent<ZoomLooper>();
+        RomanSliderAnim slider = Child("RomanSlider", ui).AddComponent<RomanSliderAnim>();
+        Child("Slider", slider.gameObject).AddComponent<Slider>();
+        slider.target = Child("Target", slider.gameObject).transform;
+        slider.startPoint = Child("Start", slider.gameObject).transform;
+        slider.endPoint = Child("End", slider.gameObject).transform;
+        slider.endPoint.localPosition = new Vector3(300, 0, 0);
+        BezierCircleMover coins = Child("CoinsFlyer", ui).AddComponent<BezierCircleMover>();
+        coins.targetPrefab = Resources.Load("Prefab/fall_coin") as GameObject;
 
         MachineBetTest test = new GameObject("MachineBetTest").AddComponent<MachineBetTest>();
         test.Toggles = new[] { Child("SpecialUI1", ui), Child("SpecialUI2", ui) };
@@ -296,6 +306,30 @@ public static class Scenes
     static Text Label(string name, GameObject parent)
     {
         return Child(name, parent).AddComponent<Text>();
+    }
+
+    /// <summary>
+    /// The account window: the Facebook buttons, avatar and panel, the player's id and name, and
+    /// the video recording switch.
+    /// </summary>
+    static void AccountWindow(GameObject ui)
+    {
+        GameObject window = Child("AccountWindow", ui);
+        UIContainerTemplate container = window.AddComponent<UIContainerTemplate>();
+        Child("LogInFacebook", window).AddComponent<Button>().gameObject.AddComponent<LogInFacebookButton>().ParentWindow = container;
+        Child("LogOutFacebook", window).AddComponent<Button>().gameObject.AddComponent<LogOutFacebookButton>();
+        Child("InviteFriends", window).AddComponent<Button>().gameObject.AddComponent<InviteFacebookFriendsButton>();
+        Child("Avatar", window).AddComponent<Image>().gameObject.AddComponent<FacebookAvatar>();
+        FacebookPanel facebook = Child("FacebookPanel", window).AddComponent<FacebookPanel>();
+        facebook.LoggedPanel = Child("Logged", facebook.gameObject);
+        facebook.NotLoggedPanel = Child("NotLogged", facebook.gameObject);
+        Label("UserID", window).gameObject.AddComponent<UserIDText>();
+        Label("UserName", window).gameObject.AddComponent<UserNameOrID>();
+        GameObject video = Child("VideoRecord", window);
+        video.AddComponent<VideoRecordView>();
+        SwithButtonView videoSwitch = Child("Switch", video).AddComponent<SwithButtonView>();
+        videoSwitch.OnFace = Child("On", videoSwitch.gameObject);
+        videoSwitch.OffFace = Child("Off", videoSwitch.gameObject);
     }
 
     /// <summary>
@@ -581,6 +615,12 @@ public static class Scenes
             Child("Off", lamp.gameObject);
         }
         view.ReplayButton = Child("Replay", panel).AddComponent<Button>();
+        GameObject rays = Child("BrilliantRays", panel);
+        Child("Clockwise", rays).AddComponent<Image>();
+        Child("Anti_Clockwise", rays).AddComponent<Image>();
+        rays.AddComponent<BrilliantRays>();
+        Child("Ambience", panel).AddComponent<AudioSource>();
+        panel.AddComponent<SFXAvoider>();
         return panel;
     }
 

@@ -23,6 +23,14 @@ public class SFXController : MonoBehaviour
     }
 
     /// <summary>
+    /// Sound effects are heard.
+    /// </summary>
+    public bool On
+    {
+        get { return Source.volume > 0f; }
+    }
+
+    /// <summary>
     /// A name with no clip is only logged.
     /// </summary>
     public void PlayByName(string clipName)

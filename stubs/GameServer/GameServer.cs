@@ -207,7 +207,9 @@ namespace GameServer
             {
                 return Error("device_id is missing");
             }
-            return UserAnswer(FindOrCreate(deviceId));
+            var user = FindOrCreate(deviceId);
+            user.Facebook = false;
+            return UserAnswer(user);
         }
 
         JsonObject BindFacebook(JsonObject body)

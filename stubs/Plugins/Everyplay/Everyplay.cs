@@ -37,9 +37,14 @@ public class Everyplay : MonoBehaviour
         return true;
     }
 
+    /// <summary>
+    /// Whether this device can record.
+    /// </summary>
+    public static bool RecordingSupported = true;
+
     public static bool IsRecordingSupported()
     {
-        return true;
+        return RecordingSupported;
     }
 
     public static void SetLowMemoryDevice(bool state)
