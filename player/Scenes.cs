@@ -30,6 +30,9 @@ public static class Scenes
         Host.RegisterScene("SymbolExample", SymbolExample);
         Host.RegisterScene("ColossalSlotMachineExample", ColossalSlotMachineExample);
         Host.RegisterScene("KillerBonusGame", KillerBonusGame);
+        Host.RegisterScene("DrawLineExample", DrawLineExample);
+        Host.RegisterScene("DemoIntegration", DemoIntegration);
+        Host.RegisterScene("CustomTimerTest", () => new GameObject("CustomTimerTest").AddComponent<CustomTimerTest>());
 
         Host.RegisterPrefab("Prefab/ScreenMask", ScreenMask);
         Host.RegisterPrefab("Prefab/QuitDialog", QuitDialog);
@@ -445,6 +448,42 @@ public static class Scenes
         Child("DownloadSlider", entrance).AddComponent<Slider>();
 
         new GameObject("OtherSceneTest").AddComponent<OtherSceneTest>().NextScene = "BuildAppDemoTest";
+        foreach (string handler in new[] { "OnClickColossal", "OnClickSparta", "OnClickEnterColossal" })
+        {
+            MessageButton(handler, GameObject.Find("SceneLoadExample"));
+        }
+    }
+
+    /// <summary>
+    /// Test screen: a button that draws a line through six points.
+    /// </summary>
+    static void DrawLineExample()
+    {
+        GameObject o = new GameObject("DrawLineExample");
+        o.AddComponent<DrawLineExample>().TestAnimation = Child("Line", o).AddComponent<LineAnimation>();
+        MessageButton("PlayLineAnimation", o);
+    }
+
+    /// <summary>
+    /// Test screen: a button that draws a red line and three rectangles.
+    /// </summary>
+    static void DemoIntegration()
+    {
+        GameObject o = new GameObject("DemoIntegration");
+        DemoIntegration demo = o.AddComponent<DemoIntegration>();
+        demo.TargetLineAnimation = Child("Line", o).AddComponent<LineAnimation>();
+        demo.TargetRectAnimation = Child("Rects", o).AddComponent<DrawRectangleMachine>();
+        demo.TestMaterial = Child("LineLook", o).AddComponent<Renderer>().material;
+        MessageButton("Show", o);
+    }
+
+    /// <summary>
+    /// A button named after the message it sends to the target, with itself as the argument.
+    /// </summary>
+    static void MessageButton(string message, GameObject target)
+    {
+        Button button = new GameObject(message).AddComponent<Button>();
+        button.onClick.AddListener(() => target.SendMessage(message, button.gameObject));
     }
 
     /// <summary>

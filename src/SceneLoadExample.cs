@@ -11,13 +11,16 @@ public class SceneLoadExample : MonoBehaviour
 
     private void OnClickColossal()
     {
+        Game.Instance.AssetManager.DownloadSceneBundles("Colossal", null);
     }
 
     private void OnClickSparta()
     {
+        Game.Instance.AssetManager.DownloadSceneBundles("Sparta", null);
     }
 
     private void OnClickEnterColossal()
     {
+        Game.Instance.SceneManager.LoadScene("Colossal");
     }
 }

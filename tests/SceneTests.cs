@@ -114,7 +114,7 @@ public class SceneTests
     }
 
     [Fact]
-    public void A_machine_entrance_shows_its_own_download_only()
+    public void The_screen_downloads_each_machine_shows_Colossal_s_download_only_and_enters_it()
     {
         ReachColossal();
         Application.LoadLevel("SceneLoadExample");
@@ -124,7 +124,7 @@ public class SceneTests
         Slider bar = GameObject.Find("ColossalEntrance").GetComponentsInChildren<Slider>(true)[0];
         Assert.False(bar.gameObject.activeSelf);
 
-        Game.Instance.AssetManager.DownloadSceneBundles("Colossal", name => { });
+        Host.Click(GameObject.Find("OnClickColossal").GetComponent<Button>());
         Assert.True(bar.gameObject.activeSelf);
         Host.Frame();
         Host.Frame();
@@ -133,8 +133,13 @@ public class SceneTests
         Game.Instance.EventManager.OnSceneBundlesDownloading("Sparta", 0.99f);
         Assert.Equal(shown, bar.value);
 
+        Host.Click(GameObject.Find("OnClickSparta").GetComponent<Button>());
+        Assert.True(Game.Instance.AssetManager.SceneIsDownloading("Sparta"));
+
         Play.Until(() => !Game.Instance.AssetManager.SceneIsDownloading("Colossal"));
         Assert.False(bar.gameObject.activeSelf);
+        Host.Click(GameObject.Find("OnClickEnterColossal").GetComponent<Button>());
+        Play.Until(() => Application.loadedLevelName == "Colossal");
     }
 
     [Fact]

@@ -108,6 +108,25 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>
+        /// Calls the method of that name, private too, on every script of the object.
+        /// </summary>
+        public void SendMessage(string methodName, object value = null)
+        {
+            foreach (Component c in _components.ToArray())
+            {
+                for (Type t = c.GetType(); c is MonoBehaviour && t != typeof(MonoBehaviour); t = t.BaseType)
+                {
+                    var method = t.GetMethod(methodName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly);
+                    if (method != null && method.GetParameters().Length <= 1)
+                    {
+                        Lifecycle.Call(c, method, method.GetParameters().Length == 0 ? null : new[] { value });
+                        break;
+                    }
+                }
+            }
+        }
+
         public T AddComponent<T>() where T : Component
         {
             return (T)AddComponent(typeof(T));

@@ -1,5 +1,5 @@
 // Part of the engine stand-in: stands in for Unity's LineRenderer. Nothing is drawn; the points
-// set are kept.
+// and colours set are kept.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -19,6 +19,18 @@ namespace UnityEngine
         public void SetPosition(int index, Vector3 position)
         {
             Positions[index] = position;
+        }
+
+        /// <summary>
+        /// The colours at the line's start and end, as set.
+        /// </summary>
+        public Color StartColor = Color.white;
+        public Color EndColor = Color.white;
+
+        public void SetColors(Color start, Color end)
+        {
+            StartColor = start;
+            EndColor = end;
         }
     }
 }
