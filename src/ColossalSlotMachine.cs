@@ -1,5 +1,4 @@
 using System.Collections;
-using System.Collections.Generic;
 
 /// <summary>
 /// A machine of a main board and an extra board: its results read both boards, its free multiple
