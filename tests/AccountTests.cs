@@ -15,12 +15,6 @@ public class AccountTests
         Host.Click(GameObject.Find(name).GetComponent<Button>());
     }
 
-    static GameObject Dialog(string name)
-    {
-        Transform dialog = GameObject.Find("DialogCanvas").transform.Find(name);
-        return dialog == null ? null : dialog.gameObject;
-    }
-
     [Fact]
     public void Facebook_buttons_log_in_and_out_through_the_entrance_and_invite_friends()
     {

@@ -15,15 +15,6 @@ public class MachineTests
         Host.Click(GameObject.Find(buttonName).GetComponent<Button>());
     }
 
-    /// <summary>
-    /// Runs the round that was started until the machine and the user status view wait again.
-    /// </summary>
-    static void FinishRound(SlotMachine machine)
-    {
-        Play.Until(() => machine.Fsm.ActiveStateName != "Idle");
-        Play.Until(() => machine.Fsm.ActiveStateName == "Idle" && machine.UserStatusView.Fsm.ActiveStateName == "Idle");
-    }
-
     static List<Reel> Reels()
     {
         return new List<Reel>(GameObject.Find("ReelBoard").GetComponentsInChildren<Reel>());
@@ -54,7 +45,7 @@ public class MachineTests
         Press("SpinButton");
         Play.Until(() => machine.Fsm.ActiveStateName == "Stop");
         Assert.True(stopFace.activeSelf);
-        FinishRound(machine);
+        Play.FinishRound(machine);
 
         Assert.IsType<RomanBaseResult>(machine.BaseResult);
         Assert.IsType<ColossalFreeResult>(machine.FreeResult);
@@ -115,7 +106,7 @@ public class MachineTests
 
         Assert.Equal("StopByUser", machine.Fsm.ActiveStateName);
         Assert.DoesNotContain(Reels(), reel => reel.FsmStateName == "Spinning");
-        FinishRound(machine);
+        Play.FinishRound(machine);
         Assert.Equal(machine.BaseResult.ReelDatas, machine.Board.ReelDatas);
     }
 
@@ -129,7 +120,7 @@ public class MachineTests
         special2.SetActive(false);
 
         Host.QueueGUIClick("test view");
-        FinishRound(machine);
+        Play.FinishRound(machine);
         Assert.All(machine.Board.ReelDatas, reel => Assert.All(reel, name => Assert.EndsWith("-W", name)));
 
         Host.QueueGUIClick("Toggle UI");
@@ -188,7 +179,7 @@ public class MachineTests
         Assert.Equal((Vector3)machine.Board.WorldPointBySymbolPos(5, rows[0], 0.5f), extra.Positions[1]);
         Assert.Equal(GameObject.Find("LineEndPoint Extra").transform.position, extra.Positions[6]);
 
-        FinishRound(machine);
+        Play.FinishRound(machine);
         Assert.Equal("100,400", coins.text);
         bool mainShown = false, extraShown = false, together = false;
         for (int frame = 0; frame < 30; frame++)

@@ -53,6 +53,15 @@ public static class Play
         return SlotMachine.Instance;
     }
 
+    /// <summary>
+    /// Runs the round that was started until the machine and the user status view wait again.
+    /// </summary>
+    public static void FinishRound(SlotMachine machine)
+    {
+        Until(() => machine.Fsm.ActiveStateName != "Idle");
+        Until(() => machine.Fsm.ActiveStateName == "Idle" && machine.UserStatusView.Fsm.ActiveStateName == "Idle");
+    }
+
     public static void Until(Func<bool> done, float maxSeconds = 30f)
     {
         Assert.True(Host.RunUntil(done, maxSeconds), "timed out");

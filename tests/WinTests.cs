@@ -12,8 +12,7 @@ public class WinTests
     static void Round(SlotMachine machine, Hashtable debug)
     {
         machine.DebugSpin(debug);
-        Play.Until(() => machine.Fsm.ActiveStateName != "Idle");
-        Play.Until(() => machine.Fsm.ActiveStateName == "Idle" && machine.UserStatusView.Fsm.ActiveStateName == "Idle");
+        Play.FinishRound(machine);
     }
 
     static Hashtable Win(ulong amount, params string[] tags)
