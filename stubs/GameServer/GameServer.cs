@@ -43,9 +43,9 @@ namespace GameServer
             _calls["settings"] = Settings;
             _calls["login"] = Login;
             _calls["bind_facebook"] = BindFacebook;
-            _calls["spin"] = Spin;
-            _calls["collect_bonus_time"] = CollectBonusTime;
-            _calls["collect_bonus"] = CollectBonus;
+            _calls["spin"] = OfUser(Spin);
+            _calls["collect_bonus_time"] = OfUser(CollectBonusTime);
+            _calls["collect_bonus"] = OfUser(CollectBonus);
         }
 
         public string Url
@@ -250,19 +250,26 @@ namespace GameServer
         }
 
         /// <summary>
+        /// A call of a known user: the user of the body's device id, else an error.
+        /// </summary>
+        Func<JsonObject, JsonObject> OfUser(Func<User, JsonObject, JsonObject> call)
+        {
+            return body =>
+            {
+                User user;
+                return _users.TryGetValue(Text(body, "device_id"), out user) ? call(user, body) : Error("unknown device_id");
+            };
+        }
+
+        /// <summary>
         /// A spin of the machine asked: a random view of one-row symbols and no win, with the
         /// client's debug table merged over it. Then the tags follow from the merged answer (free
         /// spins entered, won more or ended; three bonus symbols or more get the bonus) and the
         /// bet, the win, the exp and any level up are booked. A free spin bets nothing, and the
         /// last win of a free spin is the total won in the free spins.
         /// </summary>
-        JsonObject Spin(JsonObject body)
+        JsonObject Spin(User user, JsonObject body)
         {
-            User user;
-            if (!_users.TryGetValue(Text(body, "device_id"), out user))
-            {
-                return Error("unknown device_id");
-            }
             if (Text(body, "machine") != MachineName)
             {
                 return Error("unknown machine");
@@ -377,13 +384,8 @@ namespace GameServer
         /// <summary>
         /// The whole seconds left to the user's next collect; a new user may collect at once.
         /// </summary>
-        JsonObject CollectBonusTime(JsonObject body)
+        JsonObject CollectBonusTime(User user, JsonObject body)
         {
-            User user;
-            if (!_users.TryGetValue(Text(body, "device_id"), out user))
-            {
-                return Error("unknown device_id");
-            }
             var answer = new JsonObject();
             answer["remain"] = RemainSeconds(user);
             return answer;
@@ -392,13 +394,8 @@ namespace GameServer
         /// <summary>
         /// Books the collect bonus once a period, and starts the next period.
         /// </summary>
-        JsonObject CollectBonus(JsonObject body)
+        JsonObject CollectBonus(User user, JsonObject body)
         {
-            User user;
-            if (!_users.TryGetValue(Text(body, "device_id"), out user))
-            {
-                return Error("unknown device_id");
-            }
             if (RemainSeconds(user) > 0)
             {
                 return Error("collect bonus not ready");
