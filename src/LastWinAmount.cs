@@ -63,7 +63,8 @@ public class LastWinAmount : MonoBehaviour
     }
 
     /// <summary>
-    /// Climbs from the current value to target over duration seconds, then calls onCompleted once.
+    /// Climbs from the current value to target over duration seconds, then calls onCompleted once,
+    /// a frame after the target is shown.
     /// A rise still running is replaced. Example: from 0 to 400 over 2 s shows 200 after 1 s.
     /// </summary>
     public void Rise(float duration, ulong target, Action onCompleted)
@@ -102,7 +103,9 @@ public class LastWinAmount : MonoBehaviour
         _riseElapsed += Time.deltaTime;
         if (_riseElapsed < _riseDuration)
         {
-            double progress = _riseElapsed / _riseDuration;
+            // The last frame before the rise completes shows the target, so that what follows the
+            // rise each frame sees it before the callback moves on.
+            double progress = _riseElapsed + Time.deltaTime < _riseDuration ? _riseElapsed / _riseDuration : 1;
             Show((ulong)(_riseFrom + ((double)_riseTarget - _riseFrom) * progress));
             return;
         }

@@ -142,6 +142,24 @@ public class UserStatusView : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// A collected bonus is booked at once: the coins shown are the user's again.
+    /// </summary>
+    void OnCollectBonusSucceed()
+    {
+        Coins = _status.Coins;
+    }
+
+    void OnEnable()
+    {
+        Game.Instance.EventManager.OnCollectBonusSucceed += OnCollectBonusSucceed;
+    }
+
+    void OnDisable()
+    {
+        Game.Instance.EventManager.OnCollectBonusSucceed -= OnCollectBonusSucceed;
+    }
+
     void Start()
     {
         Coins = _status.Coins;

@@ -37,6 +37,7 @@ public class CollectBonusTests
         Play.Until(() => fsm.ActiveStateName == "CountDown");
         Assert.Equal(1, succeeded);
         Assert.Equal(100000UL + 1000, AppData.User.coins);
+        Assert.Equal("101,000", SlotMachine.Instance.UserStatusView.CoinsText.text);
         Assert.Equal("1000 Credits", tip.text);
         Assert.False(panel.activeSelf);
         AssertSwitcher(false);

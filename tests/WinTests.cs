@@ -72,13 +72,20 @@ public class WinTests
         ShowBigWinPanel panel = Dialog("BigWinPanel").GetComponent<ShowBigWinPanel>();
         Assert.Equal("Big", GameObject.Find("__ShowWinView").GetComponent<PlayMakerFSM>().ActiveStateName);
         Assert.Equal(0f, Game.Instance.MusicController.GetComponent<AudioSource>().volume);
+        string coinsAtTop = null;
         Play.Until(() =>
         {
-            shownOnPanel = System.Math.Max(shownOnPanel, panel.NumText.text.Length > 0 ? ulong.Parse(panel.NumText.text.Replace(",", "")) : 0);
+            ulong onPanel = panel.NumText.text.Length > 0 ? ulong.Parse(panel.NumText.text.Replace(",", "")) : 0;
+            if (onPanel > shownOnPanel)
+            {
+                shownOnPanel = onPanel;
+                coinsAtTop = machine.UserStatusView.CoinsText.text;
+            }
             return machine.Fsm.ActiveStateName == "Idle";
         });
 
-        Assert.InRange(shownOnPanel, 950UL, 1000UL);
+        Assert.Equal(1000UL, shownOnPanel);
+        Assert.Equal("100,900", coinsAtTop);
         Host.Run(1f);
         Assert.False(panel.gameObject.activeSelf);
         Assert.Equal(1000UL, LastWin());
