@@ -53,8 +53,8 @@ public class AliceBonusTextEffect : BBMonoBehavior {
 
         text.transform.DOLocalMoveY (endHeoght, _fadeAlphaDuration);
 
-        // The object is destroyed 0.75 s (1.5 / 2) after the fade starts.
-        Invoke ("AutoDestory", _fadeAlphaDuration / 2.0f);
+        // The object is destroyed when the fade and the rise end.
+        Invoke ("AutoDestory", _fadeAlphaDuration);
     }
 
     private void AutoDestory(){

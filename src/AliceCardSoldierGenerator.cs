@@ -226,9 +226,9 @@ public class AliceCardSoldierGenerator : MonoBehaviour
         if (isActive)
         {
             _generateDelayTime = GetGenerateDelayTime();
-            // Generate uses the position, direction and prefabs set in Start. The repeat period is
-            // _generateDuration as read at this call.
-            InvokeRepeating("Generate", _generateDelayTime, _generateDuration);
+            // Generate uses the position, direction and prefabs set in Start, and schedules the
+            // next spawn after the period it draws.
+            Invoke("Generate", _generateDelayTime);
         }
         else
         {
@@ -259,6 +259,7 @@ public class AliceCardSoldierGenerator : MonoBehaviour
 
         // get generator period
         _generateDuration = GetGenerateDuration();
+        Invoke("Generate", _generateDuration);
         return soldierPrefab;
     }
 

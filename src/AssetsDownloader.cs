@@ -143,11 +143,15 @@ public class AssetsDownloader : MonoBehaviour
             }
 
             AssetBundle bundle = www.assetBundle;
-            OnOneBundleDownloadCompleted(bundleName, bundle);
+            // A failed download has no bundle; the remaining bundles still load.
+            if (bundle != null)
+            {
+                OnOneBundleDownloadCompleted(bundleName, bundle);
 
-            // Unloading with false frees the bundle data but keeps the loaded assets that the
-            // manager now references.
-            bundle.Unload(false);
+                // Unloading with false frees the bundle data but keeps the loaded assets that the
+                // manager now references.
+                bundle.Unload(false);
+            }
 
             DownloadNextBundle();
         }

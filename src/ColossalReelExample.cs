@@ -152,9 +152,8 @@ public class ColossalReelExample : MonoBehaviour
                 rp.Config(args);
                 rp.Play();
 
-                // After the animation starts, every reel, extra included, is reset to the main
-                // initial data.
-                r.InitByData(_initialDatamain);
+                // After the animation starts, each reel is reset to its own initial data.
+                r.InitByData(r == _reels[0] ? _initialDatamain : _initialDataextra);
             }
         }
 

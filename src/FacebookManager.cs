@@ -13,7 +13,7 @@ public class FacebookManager : MonoBehaviour {
     public void Connect() {
         Debuger.Log("Facebook log in");
 
-        // Login is skipped while the flag is set; only LogOut clears it.
+        // Login is skipped while the flag is set; a logout clears it.
         if (!IsAuntifivated)
         {
             SA_Singleton<SPFacebook>.instance.Login("email,publish_actions");
@@ -92,6 +92,7 @@ public class FacebookManager : MonoBehaviour {
     }
 
     private void OnLoggedOut() {
+        IsAuntifivated = false;
         Game.Instance.EventManager.OnFacebookLogOut();
     }
 

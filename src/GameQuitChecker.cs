@@ -73,7 +73,7 @@ public class GameQuitChecker : MonoBehaviour{
 		Game.Instance.EventManager.OnShowAdExited += Activate;
 	}
 	
-	void OnDestory() {
+	void OnDestroy() {
 		SlotMachine.OnBonusGameStarted -= DeActivate;
 		SlotMachine.OnBonusGameExited -= Activate;
 		Game.Instance.EventManager.OnShowAdStarted -= DeActivate;

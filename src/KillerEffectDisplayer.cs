@@ -68,8 +68,7 @@ public class KillerEffectDisplayer : MonoBehaviour
             {
                 GameObject go = new GameObject("__minusScoreText");
                 go.transform.SetParent(transform);
-                // This is added to this GameObject, not to the new go, so go stays empty.
-                _minusScoreTextEffector = gameObject.AddComponent<AnimatedTextEffector>();
+                _minusScoreTextEffector = go.AddComponent<AnimatedTextEffector>();
                 _minusScoreTextEffector.Config("KillerScoreEffect_Minus", this.BonusTextRoot);
             }
             return _minusScoreTextEffector;
@@ -84,9 +83,7 @@ public class KillerEffectDisplayer : MonoBehaviour
             {
                 GameObject go = new GameObject("__minusScoreText");
                 go.transform.SetParent(transform);
-                // Also added to this GameObject, so it sits next to the minus effector as a second
-                // AnimatedTextEffector.
-                _multiplierTextEffector = gameObject.AddComponent<AnimatedTextEffector>();
+                _multiplierTextEffector = go.AddComponent<AnimatedTextEffector>();
                 _multiplierTextEffector.Config("KillerScoreEffect_Multiple", this.BonusTextRoot);
             }
             return _multiplierTextEffector;

@@ -204,9 +204,8 @@ public class MachineSpec {
 		// ArgumentOutOfRangeException.
 		var dropTables = specInfo["dropTables"] as List<Dictionary<string, int>>;
 		for (int index = 0; index < ReelCount; index++) {
-			// Every reel is built from the same reelInfo table, so all reels share a single
-			// SymbolSpecs dictionary. A drop update for one reel changes the drops of every reel,
-			// and the last table applied wins.
+			// Every reel is built from the same reelInfo table; each gets its own copy of its
+			// SymbolSpecs, so a reel's drop table changes only that reel's drops.
 			ReelSpecs.Add(CreateReelSpec(specInfo["reelInfo"] as Hashtable, dropTables[index]));
 		}
 
@@ -453,9 +452,12 @@ public class MachineSpec {
 		if(reelInfo.ContainsKey("coBoundary")) {
 			reelSpec.CoBoundary = reelInfo["coBoundary"].ToInt();
 		}
-		// The symbolSpecs dictionary is assigned by reference, not copied. It must be in place
-		// before UpdateDropTable, which writes into it.
-		reelSpec.SymbolSpecs = reelInfo["symbolSpecs"] as Dictionary<string, Hashtable>;
+		// The symbolSpecs are copied, so that reels built from one reelInfo keep their own drops.
+		// They must be in place before UpdateDropTable, which writes into them.
+		reelSpec.SymbolSpecs = new Dictionary<string, Hashtable>();
+		foreach (var pair in reelInfo["symbolSpecs"] as Dictionary<string, Hashtable>) {
+			reelSpec.SymbolSpecs.Add(pair.Key, pair.Value.Clone() as Hashtable);
+		}
 
 		reelSpec.UpdateDropTable(dropTable);
 

@@ -83,9 +83,9 @@ public class Reel : MonoBehaviour {
 
     private float _offsetTime = 0.24f;
     public float EndMoveTime() {
-        // With the default 0.05 s per tile and 6 rows this is 0.3 s; EndMoveTimeScale is not
-        // included, though MoveOneTileInEnd uses it.
-        return SymbolMoveDuration * EndMoveRowCount;
+        // With the default 0.05 s per tile, a scale of 1 and 6 rows this is 0.3 s; the scale is
+        // the one MoveOneTileInEnd uses.
+        return SymbolMoveDuration * EndMoveTimeScale * EndMoveRowCount;
     }
 
     private int _endSymbolCursor = 0;
@@ -154,6 +154,9 @@ public class Reel : MonoBehaviour {
 
     public Transform Trans {
         get {
+            if (_transform == null) {
+                _transform = transform;
+            }
             return _transform;
         }
     }

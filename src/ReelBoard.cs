@@ -213,7 +213,7 @@ public class ReelBoard : MonoBehaviour {
     virtual protected float PendReelStopDelay(int reelID) {
         // Waits for the previous reel's whole stop animation plus 1 s, to build suspense before a
         // possible scatter.
-        return 1f + _reelList[reelID].TotalStopTime();
+        return 1f + _reelList[reelID - 1].TotalStopTime();
     }
 
     protected bool HasScatterInReel(int reelID) {

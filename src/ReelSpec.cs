@@ -158,8 +158,8 @@ public class ReelSpec {
 	private Hashtable _symbolDropTable = null; // all
 	private Hashtable SymbolDropTable { // Cache
 		get {
-			// Built once from the "drop" values. Changes made later by UpdateDropTable do not
-			// reach this cache or the two filtered tables built from it.
+			// Built once from the "drop" values. UpdateDropTable clears this cache and the two
+			// filtered tables built from it.
 			if(_symbolDropTable == null){
 				_symbolDropTable = new Hashtable();
 				foreach(var pair in SymbolSpecs){
@@ -268,6 +268,7 @@ public class ReelSpec {
 			} else {
 			}
 		}
+		_symbolDropTable = _symbolDropTableExcludeBig = _symbolDropTableOnlyBig = null;
 	}
 
 	// ======================= Helper =======================

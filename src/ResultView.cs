@@ -309,8 +309,7 @@ public class ResultView : MonoBehaviour
 
 	public void StopWinAmountProgress()
 	{
-		// Sets the bar to the number of winning lines, not to an amount.
-		WinAmountProgress.Value = BaseResult.WinLines.Count.ToUlong();
+		WinAmountProgress.Value = BaseResult.WinAmount;
 	}
 
 	public void HideLine(int lineID)
@@ -667,6 +666,9 @@ public class ResultView : MonoBehaviour
 		// window just to unsubscribe.
 		if (_getFreeWindow != null) {
 			GetFreeWindow.OnWindowClosed -= OnFreeSpinWindowClosed;
+		}
+		if (_getMoreFreeWindow != null) {
+			GetMoreFreeWindow.OnWindowClosed -= OnMoreFreeSpinWindowClosed;
 		}
 	}
 

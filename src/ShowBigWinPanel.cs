@@ -388,6 +388,10 @@ public class ShowBigWinPanel : MonoBehaviour
         SpotLight.ResetInDuration(duration);
         _controller.Scaler.Reset(duration);
         MoveShelf("normal");
+        foreach (LampDisplayer one in _allLamps)
+        {
+            one.ChangeInterval(ParamInPeriod("normal", "lampInterval"));
+        }
     }
 
     #endregion

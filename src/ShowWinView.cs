@@ -398,7 +398,7 @@ public class ShowWinView : MonoBehaviour
     void OnShowSuperMegaWinCompleted()
     {
         Fsm.SendEvent("FINISHED");
-        SFXPlayLooper.Stop(Game.Instance.SceneManager.MachineSceneSpecialValue("sfx_megawin"));
+        SFXPlayLooper.Stop(Game.Instance.SceneManager.MachineSceneSpecialValue("sfx_supermegawin"));
     }
 
     /// <summary>

@@ -25,13 +25,14 @@ public class SingleCollectBonusTips : MonoBehaviour
         Vector3 pos = _tip.gameObject.transform.localPosition;
 
         _tip.transform.localPosition = new Vector3(pos.x, _startY, pos.z);
+        // A new result takes over the tip from the one before, with its move and its fade-out.
+        _tip.transform.DOKill();
+        CancelInvoke("StartFadeOut");
         _tip.transform.DOLocalMoveY(_endY, 2).SetEase(Ease.InOutSine).OnComplete(OnShowCollectBonusResultFinished);
         // Fades in over 0.2 seconds, then fades out starting at 1.5 seconds for 0.5 seconds, so
         // the fade ends at 2.0 seconds, together with the move, which then hides the object.
         _tip.CrossFadeAlpha(1, 0.2f, false);
 
-        // A new result arriving within 1.5 seconds queues another fade-out, and the earlier one
-        // can then dim the new tip early.
         Invoke("StartFadeOut", 1.5f);
     }
 

@@ -39,8 +39,7 @@ public class SymbolExample: MonoBehaviour
         }
         if (GUI.Button(new Rect(0, 40, 120, 30), "changePic a2"))
         {
-            // The button labelled a2 sets the symbol name to "a3".
-            Symbol.Name = "a3";
+            Symbol.Name = "a2";
         }
     }
 }

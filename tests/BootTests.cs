@@ -115,6 +115,10 @@ public class BootTests
         Play.Until(() => AppData.User.IsAuthLoginIn);
 
         Assert.True(AppData.User.HasLoggedFacebook);
+        SA_Singleton<SPFacebook>.instance.Logout();
+        Host.Frame();
+        Singleton<FacebookManager>.Instance.Connect();
+        Assert.True(SA_Singleton<SPFacebook>.instance.IsLoggedIn);
     }
 
     [Fact]

@@ -161,6 +161,8 @@ public class ReelTests
         Assert.True(drawn.Count(n => n == "x") > drawn.Count(n => n == "z"));
         Assert.All(Enumerable.Range(0, 50).Select(i => spec.FakeSymbolName(SymbolFilter.Small)), n => Assert.Equal("x", n));
         Assert.All(Enumerable.Range(0, 50).Select(i => spec.FakeSymbolName(SymbolFilter.Big)), n => Assert.Equal("z", n));
+        spec.UpdateDropTable(new Dictionary<string, int> { { "x", 0 }, { "y", 1 } });
+        Assert.All(Enumerable.Range(0, 50).Select(i => spec.FakeSymbolName(SymbolFilter.Small)).Skip(2), n => Assert.Equal("y", n));
 
         List<string> filler = spec.FakeSymbolNamesInCertainRowCount(9, true);
         Assert.Equal(9, filler.Sum(n => spec.SymbolRowSpan(n)));
@@ -184,6 +186,16 @@ public class ReelTests
         Assert.Equal(12, roman.ReelSpecs[9].VisibleRowCount);
         Assert.Equal("StageRoman", roman.BundleName);
         Assert.Equal((int)LineType.UP_WE, roman.LineSpecs[0]["type"]);
+
+        var symbols = new Dictionary<string, Hashtable> { { "x", new Hashtable { { "rowSpan", 1 }, { "drop", 1 } } }, { "y", new Hashtable { { "rowSpan", 1 }, { "drop", 1 } } } };
+        var table = new MachineSpec(new Hashtable
+        {
+            { "bundleName", "Table" },
+            { "reelInfo", new Hashtable { { "prefabName", "reel_main" }, { "wildName", "W" }, { "specName", "Table" }, { "visibleRowCount", 3 }, { "symbolWidth", 100f }, { "symbolHeight", 60f }, { "symbolSpecs", symbols } } },
+            { "dropTables", Enumerable.Range(0, 5).Select(i => new Dictionary<string, int> { { "x", i == 0 ? 1 : 0 }, { "y", i == 0 ? 0 : 1 } }).ToList() }
+        });
+        Assert.All(Enumerable.Range(0, 20).Select(i => table.ReelSpecs[0].FakeSymbolName()), n => Assert.Equal("x", n));
+        Assert.All(Enumerable.Range(0, 20).Select(i => table.ReelSpecs[4].FakeSymbolName()), n => Assert.Equal("y", n));
 
         MachineSpec fortune = FortuneMachineSpecHelper.CreateSpec();
         Assert.Equal("Fortune_Reel", fortune.ReelSpecs[0].PrefabName);
@@ -265,7 +277,7 @@ public class ReelTests
         Click("changePic a1");
         Assert.Equal("Reel_a1", image.sprite.name);
         Click("changePic a2");
-        Assert.Equal("Reel_a3", image.sprite.name);
+        Assert.Equal("Reel_a2", image.sprite.name);
     }
 
     [Fact]

@@ -114,6 +114,22 @@ public class SceneTests
     }
 
     [Fact]
+    public void A_bundle_that_fails_to_download_leaves_the_others_to_load_and_complete()
+    {
+        Play.Boot();
+        Play.Until(() => AppData.Settings.IsInitialized);
+        AssetManager assets = Game.Instance.AssetManager;
+        string done = null;
+        Play.Server.Stop();
+
+        assets.DownloadSceneBundles("Colossal", name => done = name);
+        Play.Until(() => done != null);
+
+        Assert.Null(assets.GetPrefab("reel_main"));
+        Assert.NotNull(assets.GetTextAssets("roman_paytable"));
+    }
+
+    [Fact]
     public void The_screen_downloads_each_machine_shows_Colossal_s_download_only_and_enters_it()
     {
         ReachColossal();

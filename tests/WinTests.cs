@@ -117,6 +117,9 @@ public class WinTests
             return view.ActiveStateName != "General";
         });
         Assert.InRange(time, 1.8f - 0.05f, 1.8f + 0.05f);
+
+        machine.ResultView.StopWinAmountProgress();
+        Assert.Equal("200", GameObject.Find("WinAmountProgressBar").GetComponentInChildren<Text>().text);
     }
 
     [Fact]

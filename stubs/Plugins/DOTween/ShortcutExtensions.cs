@@ -1,5 +1,6 @@
 // Replacement for DOTween's ShortcutExtensions (DG.Tweening): the tweens of a transform's local
-// position, scale and rotation, and along a path, that the game starts. Each plays from its creation.
+// position, scale and rotation, and along a path, that the game starts and stops. Each plays from
+// its creation.
 using System;
 using UnityEngine;
 
@@ -78,6 +79,14 @@ namespace DG.Tweening
             return Play(new Tweener(target, duration, () => target.localPosition,
                 v => target.localPosition = v,
                 start => Polyline(start, path)));
+        }
+
+        /// <summary>
+        /// Stops the tweens of target where they are, without completing them; gives how many.
+        /// </summary>
+        public static int DOKill(this Transform target)
+        {
+            return TweenRunner.Kill(target);
         }
 
         private static Tweener Play(Tweener tweener)

@@ -26,6 +26,14 @@ namespace DG.Tweening
             _instance._tweens.Add(tween);
         }
 
+        /// <summary>
+        /// Drops the playing tweens of target.
+        /// </summary>
+        public static int Kill(Transform target)
+        {
+            return _instance == null ? 0 : _instance._tweens.RemoveAll(t => t is Tweener && ((Tweener)t).Target == target);
+        }
+
         void Update()
         {
             foreach (var tween in _tweens.ToArray())

@@ -28,6 +28,11 @@ namespace DG.Tweening
             EaseType = Ease.OutQuad;
         }
 
+        internal Transform Target
+        {
+            get { return _target; }
+        }
+
         internal override float Duration
         {
             get { return _duration; }
